@@ -1,0 +1,13 @@
+#!/usr/bin/env bash
+# Builds and runs every test: starts the stand-ins, runs the xunit tests on an Xvfb display, stops them.
+set -u
+root=$(cd "$(dirname "$0")/.." && pwd)
+cd "$root"
+scripts/stubs.sh start || exit 1
+export PATH="$root/stubs/bin:$PATH" STUB_LOG_DIR="$root/.stubs"
+xvfb-run -a dotnet test ALNORIO.slnx 2>&1 | tee "$root/.stubs/test.log"
+rc=${PIPESTATUS[0]}
+scripts/stubs.sh stop
+# The plain closing line, from the runner's own summary.
+sed -n 's/.*Failed: *\([0-9]*\), Passed: *\([0-9]*\).*/\2 passed, \1 failed/p' "$root/.stubs/test.log" | tail -n 1
+exit $rc
