@@ -11,6 +11,7 @@ mkdir -p "$state"
 list() {
   echo "controller $net.2:2000 python3 $root/stubs/alnorio_controller.py --ip $net.2"
   echo "licence $net.3:80 python3 $root/stubs/licence_server.py --ip $net.3"
+  echo "camera $net.7:80 python3 $root/stubs/avs_camera.py --ip $net.7"
 }
 
 # The host names the programs use, pointed at the stand-ins' default addresses.
