@@ -9,13 +9,15 @@ mkdir -p "$state"
 
 # One line a stand-in: name, address:port it is ready on, command.
 list() {
-  echo "controller $net.2:2000 python3 $root/stubs/alnorio_controller.py --ip $net.2"
+  # The controller's device name resolves through the hosts line on the default net; on others it is its address.
+  local dev=ALNORIO-A2M; [ "$net" = 127.0.0 ] || dev=$net.2
+  echo "controller $net.2:2000 python3 $root/stubs/alnorio_controller.py --ip $net.2 --device-name $dev --share $root/run"
   echo "licence $net.3:80 python3 $root/stubs/licence_server.py --ip $net.3"
 }
 
 # The host names the programs use, pointed at the stand-ins' default addresses.
 hosts() {
-  for entry in "127.0.0.3 licence.example"; do
+  for entry in "127.0.0.3 licence.example" "127.0.0.2 ALNORIO-A2M"; do
     grep -q " ${entry#* }\$" /etc/hosts || echo "$entry" >> /etc/hosts
   done
 }
