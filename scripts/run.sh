@@ -14,4 +14,9 @@ if [ -z "${DISPLAY:-}" ]; then
 fi
 mkdir -p "$root/run"
 cd "$root/run"
+if [ "$app" = SmartConsole ]; then
+  # Its OS update folder (read as "ALNORIO Update\\ALNORIO_CE.exe", one name under Mono): the update stand-in.
+  mkdir -p "ALNORIO Update"
+  cp "$root/stubs/ALNORIO_CE/bin/ALNORIO_CE.exe" "ALNORIO Update\\ALNORIO_CE.exe"
+fi
 exec mono "$root/bin/$app.exe"

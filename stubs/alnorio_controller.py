@@ -10,7 +10,7 @@ Port 2000 (SMB settings, one reply line per request line):
 Port 1028 (command port): V -> OS version, C -> <ip>~<device name>~<name>,
   B -> True/False (another console link open), X -> drops that link, R~name -> renames.
 Port 1031 (console link, the Smart Console): sends one SOH..EOT block, then packets SOH, command, fields
-  separated by ENQ, ETB: 'c' clears the screen, 'w' row~text writes a screen row, 'v' console version answers "v",
+  separated by ENQ, ETB: 'c' clears the screen, 'w' row~text writes a screen row (all rows every second), 'v' console version answers "v",
   'b' key highlights the key pressed ('b' E releases them). Each key line works the console: digits, '.', '+'
   edit the entry row, N enters it, S runs the loaded NC program, P stops, H homes, F reloads the file.
   It connects back to the PC's port 1040 (at the address the link came from) and sends the loaded file's name.
@@ -58,7 +58,7 @@ class Controller:
             f.write(text)
 
     def log(self, event):
-        self.write_share("ActivityLog.txt", time.strftime("%Y-%m-%d %H:%M:%S ") + event + "\r\n")
+        self.write_share("ActivityLog.txt", time.strftime("%Y-%m-%d %H:%M:%S ") + event + "\n")
 
     def load_nc(self):
         """The X, Y, Z end points of the program's moves (words such as G01X1.5; comments skipped)."""
@@ -104,7 +104,7 @@ class Controller:
         return "ERROR"
 
     def screen(self, entry):
-        return ["ALNORIO " + self.name, "File: " + self.nc_name, self.status, "> " + entry]
+        return ["ALNORIO " + self.name, self.status, "X%.3f Y%.3f Z%.3f" % self.head(), "> " + entry]
 
     def key(self, k, entry):
         """Works one console key; returns the new entry row."""
@@ -185,8 +185,19 @@ def console_link(c):
             except OSError:
                 pass
 
-        def show(self, entry):
-            self.send(b"".join(packet("w", str(row), text) for row, text in enumerate(c.screen(entry))))
+        def show(self):
+            with c.lock:
+                rows = c.screen(self.entry)
+            self.send(b"".join(packet("w", str(row), text) for row, text in enumerate(rows)))
+
+        def refresh(self):
+            """The console redraws its screen every second (the position row follows the machine)."""
+            try:
+                while self.entry is not None:
+                    time.sleep(1)
+                    self.show()
+            except OSError:
+                pass
 
         def report_file(self):
             try:
@@ -195,7 +206,7 @@ def console_link(c):
                 pass
 
         def handle(self):
-            self.send_lock, entry = threading.Lock(), ""
+            self.send_lock, self.entry = threading.Lock(), ""
             with c.lock:
                 c.console_links.append(self.connection)
                 c.log("console link from " + self.client_address[0])
@@ -205,24 +216,26 @@ def console_link(c):
                 self.back = None
             try:
                 self.send(SOH + b"\x00" + EOT + packet("c"))
-                self.show(entry)
+                self.show()
                 self.report_file()
+                threading.Thread(target=self.refresh, daemon=True).start()
                 for raw in self.rfile:
                     k = raw.decode("latin-1").strip()
                     if k == "v":
                         self.send(packet("v", c.console_version))
                     elif k:
                         with c.lock:
-                            entry = c.key(k[0], entry)
+                            self.entry = c.key(k[0], self.entry)
                             c.log("console key " + k[0])
                         self.send(packet("b", k[0]))
-                        self.show(entry)
+                        self.show()
                         if k[0] == "F":
                             self.report_file()
                         threading.Timer(0.5, self.release).start()
             except OSError:
                 pass
             finally:
+                self.entry = None
                 with c.lock:
                     if self.connection in c.console_links:
                         c.console_links.remove(self.connection)

@@ -101,7 +101,7 @@ namespace SmartConsole
                 sweep -= 2 * Math.PI;
             if (!clockwise && sweep <= 0)
                 sweep += 2 * Math.PI;
-            int steps = (int)Math.Ceiling(Math.Abs(sweep) / (Math.PI / 18));
+            int steps = (int)Math.Ceiling(Math.Abs(sweep) / (Math.PI / 18) - 1e-9);
             double px = x0, py = y0;
             for (int k = 1; k <= steps; k++)
             {

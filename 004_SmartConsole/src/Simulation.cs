@@ -101,6 +101,7 @@ namespace SmartConsole
 			while(GoBlink)
 			{
 				Thread.Sleep(100);
+				BlinkBeat = !BlinkBeat;
 				BlinkPosition();
 			}
 		}
@@ -570,8 +571,9 @@ namespace SmartConsole
 		private void Simulation_SizeChanged(object sender, System.EventArgs e)
 		{
 			// The display is rebuilt only when the size really changed, because each rebuild makes
-			// several server round trips.
-			if(simsize != Size)
+			// several server round trips. Under Mono the font scaling resizes the window inside
+			// InitializeComponent, before the connection is open (RunAnimation is still null).
+			if(simsize != Size && RunAnimation != null)
 			{
 				if(RefreshDisplay() == false)
 				{
