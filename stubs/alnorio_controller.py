@@ -94,7 +94,7 @@ class Controller:
         if line == "P":
             x, y, z = self.head()
             return "~".join(["2", "0", "0", "1", "1", "True", "Spindle", "0", "24000", str(z), "-3",
-                             "0", "-8.25", "1", "-1", "False", "Air Device", "0", "0", "0", "0"])
+                             "0", "8.25", "1", "-1", "False", "Air Device", "0", "0", "0", "0"])
         if line == "A":
             return "2~1~0~50~0"
         if line == "N":

@@ -27,12 +27,15 @@ namespace Tests
             cf = Get<ConnectForm>(sc, "connectForm");
         }
 
+        // Closing the main window ends its threads and the open simulations' animators.
         public void Dispose()
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != sc).ToList())
-                f.Close();
+            var sims = Application.OpenForms.OfType<Simulation>().ToList();
             sc.Close();
-            Assert.True(WaitFor(() => !Get<ConsoleClient>(sc, "consoleClient").Receive.IsAlive && !cf.ALNORIOWatcher.IsAlive));
+            Assert.True(WaitFor(() => !Get<ConsoleClient>(sc, "consoleClient").Receive.IsAlive && !cf.ALNORIOWatcher.IsAlive
+                && sims.All(s => !s.RunAnimation.IsAlive)));
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                f.Close();
             Environment.CurrentDirectory = oldDirectory;
         }
 
@@ -90,7 +93,7 @@ namespace Tests
         {
             Call(sc, "machinesToolStripMenuItem_DropDownOpening", null, EventArgs.Empty);
             var menu = Get<ToolStripMenuItem>(sc, "machinesToolStripMenuItem");
-            return menu.DropDownItems.OfType<ToolStripMenuItem>().First(m => m.Text.StartsWith(text));
+            return menu.DropDownItems.OfType<ToolStripMenuItem>().First(m => m.Text.Contains(text));
         }
 
         [Fact]
@@ -216,6 +219,8 @@ namespace Tests
             sim.Close();
             Assert.True(WaitFor(() => !sim.RunAnimation.IsAlive));
             Assert.True(sim.zf.IsDisposed);
+            Click(sc, "buttonSimulation_Click");   // left open for the main window's close
+            Assert.True(WaitFor(() => Application.OpenForms.OfType<Simulation>().Single().GoBlink));
         }
 
         [Fact]
@@ -227,18 +232,18 @@ namespace Tests
             Dialog(f => f is GetIPForm, f => Click(f, "buttonCancel_Click"), () => Menu("Another IP").PerformClick());
             Assert.False(cf.connectionOK);
 
-            Menu(ALNORIOComm.GetEasyName(device)).DropDownItems[0].PerformClick();
+            Assert.Empty(Messages(() => Menu("(" + device + ")").DropDownItems[0].PerformClick()));
             Assert.True(cf.connectionOK);
             Assert.Equal(1, sc.tabControl1.SelectedIndex);
 
             string name = "Router " + DateTime.Now.Ticks % 1000;
             Dialog(f => f is RenameMachine, f => { Get<TextBox>(f, "textBox1").Text = name; Click(f, "buttonOK_Click"); },
-                () => Menu(ALNORIOComm.GetEasyName(device)).DropDownItems[1].PerformClick());
+                () => Menu("(" + device + ")").DropDownItems[1].PerformClick());
             Assert.Equal(name, Port1028("C").Split('~')[2]);
             ALNORIOComm.BuildLast10();
             Assert.Equal(name, ALNORIOComm.GetEasyName(device));
 
-            Dialog(IsMessageBox, f => Press(f, "Yes"), () => Menu(name).DropDownItems[2].PerformClick());
+            Dialog(IsMessageBox, f => Press(f, "Yes"), () => Menu("(" + device + ")").DropDownItems[2].PerformClick());
             Assert.DoesNotContain(ALNORIOComm.L10.Take(ALNORIOComm.L10Count), m => m.DeviceName == device);
 
             Dialog(f => f is GetIPForm, f => { Get<TextBox>(f, "textBox1").Text = StubIp(2); Click(f, "buttonOK_Click"); },

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net.Sockets;
 using System.Windows.Forms;
 
@@ -122,6 +123,8 @@ namespace SmartConsole
             consoleClient.Alive = false;
             connectForm.disconnectIfConnected(connectForm.connectionOK);
             connectForm.ALNORIOWatcher.Abort();
+            foreach (Simulation sim in Application.OpenForms.OfType<Simulation>().ToList())
+                sim.Close();
             // The listener waits in AcceptSocket: one connection lets it see Alive is false and end.
             try { new TcpClient("127.0.0.1", 1040).Close(); } catch { }
         }
