@@ -113,8 +113,7 @@ namespace SmartConsole
             });
             machinesToolStripMenuItem.DropDownItems.Add("Check for OS Update...", null, delegate
             {
-                if (!ALNORIOComm.CheckForUpdate(ALNORIOComm.ALNORIOVersion, ALNORIOComm.ReadRegistryIPKey("LASTIP"), true))
-                    MessageBox.Show("No ALNORIO OS update was copied.", "OS Update");
+                ALNORIOComm.CheckForUpdate(ALNORIOComm.ALNORIOVersion, ALNORIOComm.ReadRegistryIPKey("LASTIP"), true);
             });
         }
 
