@@ -685,6 +685,7 @@ namespace SoldeTo
             appManager = new AppManager(this);
             Application.DoEvents();
             generateAppIcons();
+            buttonOfflineInstallation.Visible = true;
             Application.DoEvents();
             if (offlineMode)
             {
