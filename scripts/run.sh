@@ -14,4 +14,9 @@ if [ -z "${DISPLAY:-}" ]; then
 fi
 mkdir -p "$root/run"
 cd "$root/run"
+if [ "$app" = SoldeTo ]; then
+  # The App Manager runs from its Windows folder names, laid out here (scripts/soldeto_layout.sh).
+  "$root/scripts/soldeto_layout.sh" "$root/run"
+  exec mono 'C:\PRITATRA International\App Manager/SoldeTo.exe'
+fi
 exec mono "$root/bin/$app.exe"

@@ -11,11 +11,15 @@ mkdir -p "$state"
 list() {
   echo "controller $net.2:2000 python3 $root/stubs/alnorio_controller.py --ip $net.2"
   echo "licence $net.3:80 python3 $root/stubs/licence_server.py --ip $net.3"
+  echo "appserver $net.4:8050 python3 $root/stubs/app_server.py --ip $net.4 --setup $root/bin/AppSetup.exe"
+  echo "apps $net.5:80 python3 $root/stubs/apps_site.py --ip $net.5 --setup $root/bin/AppSetup.exe"
+  echo "ipecho $net.6:80 python3 $root/stubs/ip_echo.py --ip $net.6"
 }
 
 # The host names the programs use, pointed at the stand-ins' default addresses.
 hosts() {
-  for entry in "127.0.0.3 licence.example"; do
+  for entry in "127.0.0.3 licence.example" "127.0.0.4 appserver.example" "127.0.0.5 apps.example" \
+      "127.0.0.6 ipecho.net"; do
     grep -q " ${entry#* }\$" /etc/hosts || echo "$entry" >> /etc/hosts
   done
 }

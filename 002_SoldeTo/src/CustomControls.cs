@@ -15,12 +15,29 @@ namespace SoldeTo
         }
     }
 
-    /// <summary>A tab page of the CustomTabControl, drawn without flicker.</summary>
+    /// <summary>
+    /// A tab page of the CustomTabControl, drawn without flicker, with white text on its dark
+    /// background. The designer's text colour Transparent is drawn white by Windows (GDI drops the
+    /// alpha) but not at all by GDI+ under Mono, so the page gives such controls that white.
+    /// </summary>
     public class CustomTabPage : TabPage
     {
         public CustomTabPage()
         {
             DoubleBuffered = true;
+            ForeColor = Color.White;
+        }
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            foreach (Control control in Controls)
+            {
+                if (control.ForeColor == Color.Transparent)
+                {
+                    control.ForeColor = Color.White;
+                }
+            }
         }
     }
 
