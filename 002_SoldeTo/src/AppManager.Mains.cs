@@ -503,6 +503,7 @@ namespace SoldeTo
 
             var reader = new StreamReader(response.GetResponseStream());
             fileText = reader.ReadToEnd();
+            response.Close();
 
             var regex = new Regex(GetDirectoryListingRegexForUrl(url));
             var matches = regex.Matches(fileText);
@@ -580,7 +581,7 @@ namespace SoldeTo
                 string[] publicIPOctets = publicIP.Split('.');
 
                 WebClient MyWebClient = new WebClient();
-                MyWebClient.OpenRead("http://apps.example/generalFiles/GeoIPCountry.csv");
+                MyWebClient.OpenRead("http://apps.example/generalFiles/GeoIPCountry.csv").Close();
                 file_size_on_web_site = Convert.ToInt32(MyWebClient.ResponseHeaders["Content-Length"]);
 
                 if (File.Exists(countryFilePath))
