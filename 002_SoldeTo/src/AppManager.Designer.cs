@@ -47,7 +47,7 @@ namespace SoldeTo
             this.appComboBox.Location = new System.Drawing.Point(100, 12);
             this.appComboBox.Name = "appComboBox";
             this.appComboBox.Size = new System.Drawing.Size(200, 21);
-            this.appComboBox.TabIndex = 1;
+            this.appComboBox.TabIndex = 3;
             // 
             // labelAccessCode
             // 
@@ -63,7 +63,7 @@ namespace SoldeTo
             this.accessCodeBox.Location = new System.Drawing.Point(100, 42);
             this.accessCodeBox.Name = "accessCodeBox";
             this.accessCodeBox.Size = new System.Drawing.Size(200, 20);
-            this.accessCodeBox.TabIndex = 3;
+            this.accessCodeBox.TabIndex = 1;
             // 
             // buttonInstall
             // 
