@@ -358,7 +358,7 @@ namespace SoldeTo
         {
             List<double> appVersions = new List<double>();
             double newestVersion = 1.00;
-            double currentVersion = Convert.ToDouble(this.ProductVersion, new CultureInfo("en-US"));
+            double currentVersion = Convert.ToDouble(Application.ProductVersion, new CultureInfo("en-US"));
 
             if (!getAppVersions(ref appVersions, "AppManager/Archive/"))
             {
@@ -561,6 +561,7 @@ namespace SoldeTo
 
                 var response = (HttpWebResponse)request.GetResponse();
                 var responseString = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                response.Close();
                 countryOfOrigin = checkCountry(responseString);
             }
             catch (Exception ex)

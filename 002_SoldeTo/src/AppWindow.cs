@@ -645,6 +645,7 @@ namespace SoldeTo
                     appNames.Add(accessCodeInfo.Split('~')[0]);
                     accessCodeLines.Add(accessCodeInfo);
                 }
+                readAccessCodes.Close();
 
                 FormAccessCodes retrieveCodes = new FormAccessCodes(appNames, accessCodeLines, appManager, true);
                 retrieveCodes.Show();

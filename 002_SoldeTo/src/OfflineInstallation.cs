@@ -310,9 +310,10 @@ namespace SoldeTo
 		private static bool IsInsideFolder(string baseFolder, string path)
 		{
 			// An empty base folder resolves to the current directory. The trailing separator is
-			// added so "C:\Apps2\x" does not count as inside "C:\Apps".
+			// added so "C:\Apps2\x" does not count as inside "C:\Apps". The callers end folders with
+			// "\\", which Mono keeps as part of the name, so that ending counts as a separator too.
 			string basePath = Path.GetFullPath(String.IsNullOrEmpty(baseFolder) ? "." : baseFolder);
-			if (!basePath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+			if (!basePath.EndsWith(Path.DirectorySeparatorChar.ToString()) && !basePath.EndsWith("\\"))
 			{
 				basePath += Path.DirectorySeparatorChar;
 			}

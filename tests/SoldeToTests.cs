@@ -1,0 +1,391 @@
+extern alias soldeto;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using soldeto::SoldeTo;
+using Xunit;
+using static Tests.TestUtil;
+
+namespace Tests
+{
+    // Each test lays out the App Manager's Windows folders (scripts/soldeto_layout.sh) in a fresh
+    // folder, runs there with the exe path the start command gives, and opens the window.
+    public class SoldeToTests : IDisposable
+    {
+        [DllImport("__Internal")] static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+        static readonly string Root = FindRoot(AppDomain.CurrentDomain.BaseDirectory);
+        readonly string layout = Path.Combine(Path.GetTempPath(), "soldeto-tests");
+        readonly string oldDir = Environment.CurrentDirectory;
+        readonly string[] oldArgs = Environment.GetCommandLineArgs();
+        AppWindow window;
+
+        static string FindRoot(string dir)
+        {
+            return File.Exists(Path.Combine(dir, "ALNORIO.slnx")) ? dir : FindRoot(Path.GetDirectoryName(dir.TrimEnd('/')));
+        }
+
+        public SoldeToTests()
+        {
+            Process.Start("rm", "-rf \"" + layout + "\"").WaitForExit();
+            Process.Start("bash", "\"" + Root + "/scripts/soldeto_layout.sh\" \"" + layout + "\"").WaitForExit();
+            Environment.CurrentDirectory = layout;
+            Environment.SetEnvironmentVariable("STUB_LOG_DIR", layout);
+            mono_runtime_set_main_args(1, new[] { layout + "/C:\\PRITATRA International\\App Manager/SoldeTo.exe" });
+        }
+
+        public void Dispose()
+        {
+            if (window != null) window.Dispose();
+            Environment.CurrentDirectory = oldDir;
+            mono_runtime_set_main_args(oldArgs.Length, oldArgs);
+        }
+
+        AppWindow Start()
+        {
+            window = new AppWindow();
+            window.Show();
+            Assert.True(WaitFor(() => !window.initialStartup, 20000));
+            return window;
+        }
+
+        List<string> Labels(string tab)
+        {
+            return Get<CustomTabPage>(window, tab).Controls.OfType<CustomLabel>().Select(l => l.Text).ToList();
+        }
+
+        CustomPictureBox Icon(string app)
+        {
+            return Get<CustomPictureBox[]>(window, "pictureBoxApp").First(p => (string)p.Tag == app && p.Parent != null);
+        }
+
+        List<string> ClickIcon(string app, MouseButtons button = MouseButtons.Left)
+        {
+            return Messages(() => Call(window, "appPictureBox_MouseClick", Icon(app), new MouseEventArgs(button, 1, 0, 0, 0)));
+        }
+
+        string Log()
+        {
+            string log = Path.Combine(layout, "appsetup.log");
+            return File.Exists(log) ? File.ReadAllText(log) : "";
+        }
+
+        static string Server(string line)
+        {
+            using (var client = new TcpClient("appserver.example", 8050))
+            {
+                var reader = new StreamReader(client.GetStream());
+                var writer = new StreamWriter(client.GetStream()) { AutoFlush = true };
+                writer.WriteLine(line);
+                return reader.ReadLine();
+            }
+        }
+
+        // Acts once on the first visible open form that matches: the dialog a step opens modally.
+        static void OnForm(Func<Form, bool> match, Action<Form> act)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.Visible && match(f)) { timer.Stop(); timer.Dispose(); act(f); return; }
+                }
+            };
+            timer.Start();
+        }
+
+        static void Stubs(string command)
+        {
+            Process.Start("bash", "\"" + Root + "/scripts/stubs.sh\" " + command).WaitForExit();
+        }
+
+        static bool ServerUp()
+        {
+            try { new TcpClient("appserver.example", 8050).Close(); return true; }
+            catch (SocketException) { return false; }
+        }
+
+        [Fact]
+        public void StartShowsTitleFooterInstalledAndAvailableApps()
+        {
+            Start();
+            Assert.Equal("ALNORIO APP MANAGER", Get<Label>(window, "labelAppTitle").Text);
+            Assert.Equal("Version: 1.25", Get<Label>(window, "labelVersion").Text);
+            Assert.Equal(new[] { "Utilities" }, Labels("installedAppsTab"));
+            string[] offered = Server("Get App List").Split('~');
+            Assert.Equal(offered, Labels("availableAppsTab"));
+            Get<CustomTabControl>(window, "customTabControl1").SelectedIndex = 1;
+            Assert.True(Get<Button>(window, "buttonOfflineInstallation").Visible);
+            window.Dispose();
+
+            // Title.txt gives the custom title and footer, and AussieMode shows AVS as MVS.
+            File.WriteAllLines("C:\\PRITATRA International\\App Manager\\Title.txt", new[] { "MY APPS", "By Us" });
+            Start();
+            Assert.Equal("MY APPS", Get<Label>(window, "labelAppTitle2").Text);
+            Assert.Equal("By Us", Get<Label>(window, "labelAppFooter").Text);
+            Assert.Contains("MVS", Labels("availableAppsTab"));
+            Assert.DoesNotContain("AVS", Labels("availableAppsTab"));
+        }
+
+        [Fact]
+        public void WithoutTheServerIconsAreDisabledUntilConnectToServer()
+        {
+            string pid = Path.Combine(Root, ".stubs/appserver.pid");
+            Process.Start("kill", File.ReadAllText(pid).Trim()).WaitForExit();
+            Assert.True(WaitFor(() => !ServerUp()));
+            File.Delete(pid);
+            try
+            {
+                Start();
+                Get<CustomTabControl>(window, "customTabControl1").SelectedIndex = 1;
+                Assert.True(window.offlineMode);
+                Assert.True(Get<Label>(window, "labelCommError").Visible);
+                Assert.True(Get<Button>(window, "buttonReConnect").Visible);
+                Assert.False(Icon("Zone Manager").Enabled);
+            }
+            finally
+            {
+                Stubs("start");
+                Assert.True(WaitFor(ServerUp));
+            }
+            Click(window, "buttonReConnect_Click");
+            Assert.False(window.offlineMode);
+            Assert.False(Get<Label>(window, "labelCommError").Visible);
+            Assert.True(Icon("Zone Manager").Enabled);
+        }
+
+        [Fact]
+        public void InstallWithoutAccessCodeMovesTheAppToInstalled()
+        {
+            Start();
+            Get<CustomTabControl>(window, "customTabControl1").SelectedIndex = 1;
+            var shown = ClickIcon("AVS");
+            Assert.Contains(shown, m => m.EndsWith("Download Complete. Ready to install AVS"));
+            Assert.Contains("AVS: installed 1.25", Log());
+            Assert.Contains("AVS", Labels("installedAppsTab"));
+            Assert.DoesNotContain("AVS", Labels("availableAppsTab"));
+            Assert.Equal(0, Get<CustomTabControl>(window, "customTabControl1").SelectedIndex);
+        }
+
+        [Fact]
+        public void LaunchAndUninstallAnInstalledApp()
+        {
+            Start();
+            Messages(() => window.DownloadAndInstallLatestApp("File Manager"));
+            Call(window, "refreshTabPages");
+
+            ClickIcon("File Manager");
+            Assert.True(WaitFor(() => Log().Contains("File Manager: started"), 10000));
+
+            ClickIcon("File Manager", MouseButtons.Right);
+            Get<ContextMenuStrip>(window, "contextMenuStrip1").Close();
+            Messages(() => Click(window, "uninstallToolStripMenuItem1_Click"));
+            Assert.Contains("File Manager: uninstalled", Log());
+            Assert.Equal(new[] { "Utilities" }, Labels("installedAppsTab"));
+
+            // Without its Start Menu shortcut the app can't be uninstalled from here.
+            var shown = Messages(() => Click(window, "uninstallToolStripMenuItem1_Click"));
+            Assert.Contains(shown, m => m.Contains("Uninstall Shortcut does not exists. Please uninstall File Manager"));
+        }
+
+        [Fact]
+        public void AccessCodeInstallIsRefusedUntilACodeIsRegistered()
+        {
+            Start();
+            Get<CustomTabControl>(window, "customTabControl1").SelectedIndex = 1;
+            string code = "T-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Action install = () => OnForm(f => f is AppManager, f =>
+            {
+                ((AppManager)f).accessCodeBox.Text = code;
+                Click(f, "buttonInstall_Click");
+                f.Close();
+            });
+
+            install();
+            var shown = ClickIcon("Tools Manager");
+            Assert.Contains(shown, m => m.Contains("The access code is not valid for Tools Manager"));
+            Assert.Contains("Request refused", window.appManager.statusBox.Text);
+            Assert.DoesNotContain("Tools Manager", Labels("installedAppsTab"));
+
+            // Behind the purchase check: the test registers the code with the stand-in itself.
+            Assert.Equal("Registered", Server("Register Code ToolsManager " + code));
+            install();
+            ClickIcon("Tools Manager");
+            Assert.Contains("Tools Manager: installed 1.25", Log());
+            Assert.Contains("Tools Manager", Labels("installedAppsTab"));
+            Assert.Contains("Tools Manager~" + code, File.ReadAllLines(AppWindow.accessCodesPath));
+            Assert.True(window.buttonViewAccessCodes.Visible);
+        }
+
+        [Fact]
+        public void CheckForUpdatesOffersTheAppManagerAndAppUpdates()
+        {
+            Start();
+            string appPath = Get<string>(window, "appPath");
+            Messages(() => new AppManagerDownload(appPath, true, "http://apps.example/ALNORIOAppInstallers/FileManager/FileManager_1.1.zip").ShowDialog());
+            Process.Start(appPath + "\\setup.exe").WaitForExit();
+            Call(window, "refreshTabPages");
+
+            var shown = Messages(() => Click(window, "buttonUpdateCheck_Click"));
+            Assert.Contains(shown, m => m.StartsWith("App Manager Update: A New version of App Manager is available"));
+            Assert.True(Get<Label>(window, "labelAppUpdates").Visible);
+            Assert.Equal(new[] { "File Manager" }, window.appUpdates);
+            Assert.Equal(new[] { "1.25" }, window.appVersions);
+
+            OnForm(f => f is AppUpdates, f => Click(f, "buttonUpdate_Click"));
+            Messages(() => Click(window, "labelAppUpdates_Click"));
+            Assert.Contains("File Manager: installed 1.25", Log());
+            Assert.False(Get<Label>(window, "labelAppUpdates").Visible);
+        }
+
+        [Fact]
+        public void AccessCodesAreViewedAndAskedFor()
+        {
+            File.WriteAllLines(AppWindow.accessCodesPath, new[] { "Zone Manager~Z-1", "Tools Manager~T-1" });
+            Start();
+            Assert.True(window.buttonViewAccessCodes.Visible);
+            Click(window, "buttonViewAccessCodes_Click");
+            var view = Application.OpenForms.OfType<FormAccessCodes>().Single();
+            var rows = Get<DataGridView>(view, "dataGridViewCodes").Rows.Cast<DataGridViewRow>();
+            Assert.Equal(new[] { "Zone Manager Z-1", "Tools Manager T-1" }, rows.Select(r => r.Cells[0].Value + " " + r.Cells[1].Value));
+            view.Close();
+
+            // Asked for: only the installed apps that need a code and have none saved.
+            var ask = new FormAccessCodes(new List<string> { "AVS", "Zone Manager", "Origins Manager" },
+                new List<string> { "Zone Manager~Z-1" }, window.appManager, false);
+            var grid = Get<DataGridView>(ask, "dataGridViewCodes");
+            Assert.Equal(new[] { "Origins Manager" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+            Assert.Contains(Messages(() => Click(ask, "buttonOK_Click")), m => m.Contains("Please enter the access code for Origins Manager"));
+            grid.Rows[0].Cells[1].Value = "O-1";
+            Click(ask, "buttonOK_Click");
+            Assert.Equal(DialogResult.OK, ask.DialogResult);
+            Assert.Contains("Origins Manager~O-1", File.ReadAllLines(AppWindow.accessCodesPath));
+        }
+
+        [Fact]
+        public void OfflineInstallationDownloadsEachAppAndTheInstallers()
+        {
+            Start();
+            var oi = new OfflineInstallation(window.appManager);
+            oi.Show();
+            Assert.Contains(Messages(() => Click(oi, "buttonContinue_Click")), m => m.Contains("Please confirm Step 1"));
+            Get<CheckBox>(oi, "checkBoxConfirmStep1").Checked = true;
+            Assert.Contains(Messages(() => Click(oi, "buttonContinue_Click")), m => m.Contains("Please enter system code"));
+            Get<TextBox>(oi, "textBoxSystemCode").Text = window.appManager.systemCode();
+            Assert.Contains(Messages(() => Click(oi, "buttonContinue_Click")), m => m.Contains("Please confirm Step 3"));
+            Get<CheckBox>(oi, "checkBoxConfirmStep3").Checked = true;
+
+            string code = "Z-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Assert.Equal("Registered", Server("Register Code ZoneManager " + code));
+            string target = Path.Combine(layout, "offline");
+            Directory.CreateDirectory(target);
+            var browser = Get<FolderBrowserDialog>(oi, "folderBrowserDialog");
+            browser.SelectedPath = target;
+            OnForm(f => f == Get<Form>(browser, "form"), f => f.DialogResult = DialogResult.OK);
+            OnForm(f => f is FormAppSelect, f =>
+            {
+                var row = Get<DataGridView>(f, "dataGridViewApps").Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == "Zone Manager");
+                row.Cells[0].Value = true;
+                row.Cells[2].Value = code;
+                Click(f, "buttonOK_Click");
+            });
+
+            var shown = Messages(() => Click(oi, "buttonContinue_Click"));
+            Assert.Contains(shown, m => m.Contains("File(s) have been downloaded to: " + target + "\\"));
+            Assert.Contains("Files Extracted", oi.statusBox.Text);
+            Assert.Equal("Done", Get<Button>(oi, "buttonContinue").Text);
+            string dir = target + "\\ZoneManager_1.25\\";
+            Assert.True(File.Exists(Path.Combine(dir, "setup.exe")));
+            Assert.Equal(new[] { "Application Name~Zone Manager", "Activation Code~" + window.appManager.authKeyString },
+                File.ReadAllLines(dir + "\\Activation"));
+            Assert.True(File.Exists(target + "\\ALNORIOAppManagerSetup.exe"));
+            Assert.True(File.Exists(target + "\\ALNORIOAppsOfflineInstaller.exe"));
+            oi.Close();
+        }
+
+        [Fact]
+        public void UtilitiesMenuOpensTheOSUtilityAndStartsTheSiblings()
+        {
+            Start();
+            var menu = Get<ContextMenuStrip>(window, "contextMenuStripUtilities");
+            Func<string, List<string>> item = name => Messages(() => Call(window, "contextMenuStripUtilities_ItemClicked", menu,
+                new ToolStripItemClickedEventArgs(menu.Items[name])));
+            var key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\ALNORIO");
+            object lastIP = key.GetValue("LASTIP"), last10 = key.GetValue("LAST10");
+            try
+            {
+                item("ItemOSUtilityApp");
+                Assert.True(window.OSUtilityOpen);
+                var os = Application.OpenForms.OfType<OSUtility>().Single();
+                Get<ComboBox>(os, "comboBoxMachine").Text = StubIp(2);
+                Click(os, "buttonCheck_Click");
+                var comm = new CyriZoComm(StubIp(2));
+                Assert.Equal("Reachable: Yes", Get<Label>(os, "labelReachable").Text);
+                Assert.Equal("OS Version: " + comm.Version, Get<Label>(os, "labelOSVersion").Text);
+                Assert.Equal("OS Channel: " + comm.Channel, Get<Label>(os, "labelOSChannel").Text);
+                Assert.Equal(StubIp(2), key.GetValue("LASTIP"));
+
+                Get<ComboBox>(os, "comboBoxMachine").Text = StubIp(250);
+                Click(os, "buttonCheck_Click");
+                Assert.Equal("OS Version: Not available", Get<Label>(os, "labelOSVersion").Text);
+                os.Close();
+                Assert.False(window.OSUtilityOpen);
+            }
+            finally
+            {
+                if (lastIP != null) key.SetValue("LASTIP", lastIP); else key.DeleteValue("LASTIP", false);
+                if (last10 != null) key.SetValue("LAST10", last10); else key.DeleteValue("LAST10", false);
+            }
+
+            Assert.Contains(item("ItemPANELBuilderUninstallUtility"), m => m.Contains("Unable to find PANELBuilder Uninstall Utility"));
+            item("ItemA2MCSMBServerSettings");
+            var smb = Get<Process>(window, "A2MCSMBServerSettings");
+            Assert.False(smb.HasExited);
+            smb.Kill();
+        }
+
+        [Fact]
+        public void CommPatchHelpTabsAndDragging()
+        {
+            Start();
+            var lsa = Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Control\Lsa");
+            lsa.DeleteValue("LmCompatibilityLevel", false);
+            Assert.Contains(Messages(() => Click(window, "buttonALNORIOCommPatch_Click")), m => m.Contains("Patch successfully applied"));
+            Assert.Equal(1, lsa.GetValue("LmCompatibilityLevel"));
+            Assert.Contains(Messages(() => Click(window, "buttonALNORIOCommPatch_Click")), m => m.Contains("Patch as already been applied"));
+
+            // No PDF viewer here, and no user guide beside the app.
+            var up = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+            Assert.Contains(Messages(() => Call(window, "helpButton_MouseUp", window, up)), m => m.Contains("Unable to open PDF file"));
+
+            var tabs = Get<CustomTabControl>(window, "customTabControl1");
+            Call(window, "pictureBoxAvailable_MouseUp", window, up);
+            Assert.Equal(1, tabs.SelectedIndex);
+            Call(window, "pictureBoxInstalled_MouseUp", window, up);
+            Assert.Equal(0, tabs.SelectedIndex);
+
+            Call(window, "tabPage_MouseDown", window, new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+            Assert.True(Get<bool>(window, "formMove"));
+            Call(window, "tabPage_MouseUp", window, up);
+            Assert.False(Get<bool>(window, "formMove"));
+        }
+
+        // The controller's own answers, read with CyriZo's ALNORIOComm as the OS utility reads them.
+        class CyriZoComm
+        {
+            public string Version, Channel;
+            public CyriZoComm(string ip)
+            {
+                Version = new global::CyriZo.ALNORIOComm(ip, 1028).get1028TableVersion().ToString(System.Globalization.CultureInfo.InvariantCulture);
+                Channel = new global::CyriZo.ALNORIOComm(ip, 2000).get2000OSChannel();
+            }
+        }
+    }
+}
