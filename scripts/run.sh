@@ -19,4 +19,9 @@ if [ "$app" = SmartConsole ]; then
   mkdir -p "ALNORIO Update"
   cp "$root/stubs/ALNORIO_CE/bin/ALNORIO_CE.exe" "ALNORIO Update\\ALNORIO_CE.exe"
 fi
+if [ "$app" = SoldeTo ]; then
+  # The App Manager runs from its Windows folder names, laid out here (scripts/soldeto_layout.sh).
+  "$root/scripts/soldeto_layout.sh" "$root/run"
+  exec mono 'C:\PRITATRA International\App Manager/SoldeTo.exe'
+fi
 exec mono "$root/bin/$app.exe"

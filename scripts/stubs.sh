@@ -13,12 +13,16 @@ list() {
   local dev=ALNORIO-A2M; [ "$net" = 127.0.0 ] || dev=$net.2
   echo "controller $net.2:2000 python3 $root/stubs/alnorio_controller.py --ip $net.2 --device-name $dev --share $root/run"
   echo "licence $net.3:80 python3 $root/stubs/licence_server.py --ip $net.3"
+  echo "appserver $net.4:8050 python3 $root/stubs/app_server.py --ip $net.4 --setup $root/bin/AppSetup.exe"
+  echo "apps $net.5:80 python3 $root/stubs/apps_site.py --ip $net.5 --setup $root/bin/AppSetup.exe"
+  echo "ipecho $net.6:80 python3 $root/stubs/ip_echo.py --ip $net.6"
   echo "camera $net.7:80 python3 $root/stubs/avs_camera.py --ip $net.7"
 }
 
 # The host names the programs use, pointed at the stand-ins' default addresses.
 hosts() {
-  for entry in "127.0.0.3 licence.example" "127.0.0.2 ALNORIO-A2M"; do
+  for entry in "127.0.0.3 licence.example" "127.0.0.2 ALNORIO-A2M" "127.0.0.4 appserver.example" "127.0.0.5 apps.example" \
+      "127.0.0.6 ipecho.net"; do
     grep -q " ${entry#* }\$" /etc/hosts || echo "$entry" >> /etc/hosts
   done
 }

@@ -358,7 +358,7 @@ namespace SoldeTo
         {
             List<double> appVersions = new List<double>();
             double newestVersion = 1.00;
-            double currentVersion = Convert.ToDouble(this.ProductVersion, new CultureInfo("en-US"));
+            double currentVersion = Convert.ToDouble(Application.ProductVersion, new CultureInfo("en-US"));
 
             if (!getAppVersions(ref appVersions, "AppManager/Archive/"))
             {
@@ -503,6 +503,7 @@ namespace SoldeTo
 
             var reader = new StreamReader(response.GetResponseStream());
             fileText = reader.ReadToEnd();
+            response.Close();
 
             var regex = new Regex(GetDirectoryListingRegexForUrl(url));
             var matches = regex.Matches(fileText);
@@ -560,6 +561,7 @@ namespace SoldeTo
 
                 var response = (HttpWebResponse)request.GetResponse();
                 var responseString = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                response.Close();
                 countryOfOrigin = checkCountry(responseString);
             }
             catch (Exception ex)
@@ -580,7 +582,7 @@ namespace SoldeTo
                 string[] publicIPOctets = publicIP.Split('.');
 
                 WebClient MyWebClient = new WebClient();
-                MyWebClient.OpenRead("http://apps.example/generalFiles/GeoIPCountry.csv");
+                MyWebClient.OpenRead("http://apps.example/generalFiles/GeoIPCountry.csv").Close();
                 file_size_on_web_site = Convert.ToInt32(MyWebClient.ResponseHeaders["Content-Length"]);
 
                 if (File.Exists(countryFilePath))
@@ -685,6 +687,7 @@ namespace SoldeTo
             appManager = new AppManager(this);
             Application.DoEvents();
             generateAppIcons();
+            buttonOfflineInstallation.Visible = true;
             Application.DoEvents();
             if (offlineMode)
             {
