@@ -5,12 +5,12 @@ Port 2000 (SMB settings, one reply line per request line):
   SMB Settings~Read                  -> DOMAIN=<name>:<W|D>[~WINS=<ip>]~DNS=<ip>~<n1>~<n2>
   SMB Settings~Write~<a^b^...>       -> stores the items -> OK
   SMB Settings~AuthFile~Validate     -> "Auth File Valid" once an auth file was written
-  SMB Settings~AuthFile~Write~<data> -> stores the auth file -> OK
+  SMB Settings~AuthFile~Write~<data> -> stores the auth file (smb.auth on its share, removed at start) -> OK
   OSChannel                          -> the OS channel
 Port 1028 (command port): V -> OS version, C -> <ip>~<device name>~<name>,
-  B -> True/False (another console link open), X -> drops that link, R~name -> renames.
-Port 1031 (console link, the Smart Console): sends one SOH..EOT block, then packets SOH, command, fields
-  separated by ENQ, ETB: 'c' clears the screen, 'w' row~text writes a screen row (all rows every second), 'v' console version answers "v",
+  X -> drops the open console links, R~name -> renames.
+Port 1031 (console link, the Smart Console): sends one SOH..EOT block, then packets SOH, command, ETX (the
+  console clears its buffer there), fields separated by ENQ, ETB: 'c' clears the screen, 'w' row~text writes a screen row (all rows every second), 'v' console version answers "v",
   'b' key highlights the key pressed ('b' E releases them). Each key line works the console: digits, '.', '+'
   edit the entry row, N enters it, S runs the loaded NC program, P stops, H homes, F reloads the file.
   It connects back to the PC's port 1040 (at the address the link came from) and sends the loaded file's name.
@@ -27,7 +27,7 @@ import socketserver
 import threading
 import time
 
-SOH, EOT, ENQ, ETB = b"\x01", b"\x04", b"\x05", b"\x17"
+SOH, ETX, EOT, ENQ, ETB = b"\x01", b"\x03", b"\x04", b"\x05", b"\x17"
 
 
 class Controller:
@@ -35,7 +35,6 @@ class Controller:
         self.ip = args.ip
         self.lock = threading.Lock()
         self.settings = {"DOMAIN": "WORKGROUP:W", "DNS": "127.0.0.53"}
-        self.auth_file = None
         self.n1, self.n2 = args.n1, args.n2
         self.os_channel = args.os_channel
         self.version = args.version
@@ -48,13 +47,19 @@ class Controller:
         self.nc_name = os.path.basename(args.nc)
         with open(args.nc) as f:
             self.write_share(self.nc_name, f.read(), "w")
+        self.auth_file = self.share_path("smb.auth")
+        if os.path.exists(self.auth_file):
+            os.remove(self.auth_file)
         self.path = self.load_nc()
         self.step, self.running, self.status = 0, False, "Ready"
         self.origins = [(12.0, 10.0, 0.0), (40.0, 10.0, 0.0)] + [(0.0, 0.0, 0.0)] * 4
         self.log("controller started")
 
+    def share_path(self, name):
+        return os.path.join(self.share, "\\\\%s\\hdd1\\%s" % (self.ip, name))
+
     def write_share(self, name, text, mode="a"):
-        with open(os.path.join(self.share, "\\\\%s\\hdd1\\%s" % (self.ip, name)), mode) as f:
+        with open(self.share_path(name), mode) as f:
             f.write(text)
 
     def log(self, event):
@@ -64,7 +69,7 @@ class Controller:
         """The X, Y, Z end points of the program's moves (words such as G01X1.5; comments skipped)."""
         x = y = z = 0.0
         points = [(x, y, z)]
-        with open(os.path.join(self.share, "\\\\%s\\hdd1\\%s" % (self.ip, self.nc_name))) as f:
+        with open(self.share_path(self.nc_name)) as f:
             for line in f:
                 line = re.sub(r"\(.*?\)|;.*", "", line.upper())
                 words = dict(re.findall(r"([XYZ])\s*([-+]?[0-9]*\.?[0-9]+)", line))
@@ -136,12 +141,12 @@ class Controller:
             self.settings = new
             return "OK"
         if line == "SMB Settings~AuthFile~Validate":
-            return "Auth File Valid" if self.auth_file else "Auth File Not Found"
+            return "Auth File Valid" if os.path.exists(self.auth_file) else "Auth File Not Found"
         if line.startswith("SMB Settings~AuthFile~Write~"):
             data = line[len("SMB Settings~AuthFile~Write~"):]
             if not data:
                 return "ERROR"
-            self.auth_file = data
+            self.write_share("smb.auth", data, "w")
             return "OK"
         if line == "OSChannel":
             return self.os_channel
@@ -152,8 +157,6 @@ class Controller:
             return self.version
         if line == "C":
             return "~".join([self.ip, self.device_name, self.name])
-        if line == "B":
-            return "True" if self.console_links else "False"
         if line == "X":
             for link in self.console_links:
                 try:
@@ -170,7 +173,7 @@ class Controller:
 
 
 def packet(command, *fields):
-    return SOH + command.encode() + ENQ.join(f.encode("latin-1") for f in fields) + ETB
+    return SOH + command.encode() + ETX + ENQ.join(f.encode("latin-1") for f in fields) + ETB
 
 
 def console_link(c):
@@ -187,13 +190,15 @@ def console_link(c):
 
         def show(self):
             with c.lock:
+                if self.entry is None:
+                    raise OSError("console link closed")
                 rows = c.screen(self.entry)
             self.send(b"".join(packet("w", str(row), text) for row, text in enumerate(rows)))
 
         def refresh(self):
-            """The console redraws its screen every second (the position row follows the machine)."""
+            """The console redraws its screen every second (the position row follows the machine) until the link closes."""
             try:
-                while self.entry is not None:
+                while True:
                     time.sleep(1)
                     self.show()
             except OSError:
@@ -235,8 +240,8 @@ def console_link(c):
             except OSError:
                 pass
             finally:
-                self.entry = None
                 with c.lock:
+                    self.entry = None
                     if self.connection in c.console_links:
                         c.console_links.remove(self.connection)
                     c.log("console link closed")

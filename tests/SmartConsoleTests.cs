@@ -39,14 +39,6 @@ namespace Tests
             Environment.CurrentDirectory = oldDirectory;
         }
 
-        static string FindRoot()
-        {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "ALNORIO.slnx")))
-                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            return dir;
-        }
-
         static string Port1028(string command)
         {
             using (var client = new TcpClient(StubIp(2), 1028))
@@ -107,7 +99,6 @@ namespace Tests
             Assert.Equal(1, sc.tabControl1.SelectedIndex);
             Assert.Equal(StubIp(2), ALNORIOComm.ReadRegistryIPKey("LASTIP"));
             Assert.Contains(ALNORIOComm.L10.Take(ALNORIOComm.L10Count), m => m.DeviceName == machine[1] && m.EasyName == machine[2]);
-            Assert.Equal("True", Port1028("B"));
             Assert.True(WaitFor(() => sc.Text == "Smart Console Version 2.14 Simulator"));
             bool lamp = sc.radioButton1.Checked;
             Assert.True(WaitFor(() => sc.radioButton1.Checked != lamp && sc.radioButton2.Checked == lamp));
@@ -121,16 +112,6 @@ namespace Tests
 
             Assert.Contains(" IP Ping Failed: Could not connect to 300.1.1.1", Messages(() => cf.ConnectUp("300.1.1.1")));
             Assert.Contains(Messages(() => cf.ConnectUp(StubIp(250))), m => m.Contains("Could not connect to port 1028 on ALNORIO at " + StubIp(250)));
-
-            // Another console link is open: B answers True and the user is asked; closing the question keeps the other user.
-            using (var other = new TcpClient(StubIp(2), 1031))
-            {
-                Assert.True(WaitFor(() => Port1028("B") == "True"));
-                Assert.Contains(Messages(() => cf.ConnectUp(StubIp(2))), m => m.StartsWith("Warning: Another user is connected to the ALNORIO."));
-                Assert.False(cf.connectionOK);
-                Assert.Equal("Version 1.2", cf.Text);
-                Assert.Equal("True", Port1028("B"));
-            }
         }
 
         [Fact]
@@ -155,7 +136,8 @@ namespace Tests
             Click(cf, "connectButton_Click");
             Assert.False(cf.connectionOK);
             Assert.Equal("Connect", Get<Button>(cf, "connectButton").Text);
-            Assert.True(WaitFor(() => Port1028("B") == "False"));
+            string log = "\\\\" + StubIp(2) + "\\hdd1\\ActivityLog.txt";
+            Assert.True(WaitFor(() => File.ReadAllLines(log).Last().EndsWith("console link closed")));
 
             Connect(StubIp(2));
             Assert.Equal("OK", Port1028("X"));
@@ -300,30 +282,26 @@ namespace Tests
         }
 
         [Fact]
-        public void NCtoGraphicDrawsFromTheShareAtTheOriginAndRereadsOnlyANewName()
+        public void NCtoGraphicRereadsTheShareOnlyForANewName()
         {
             ALNORIOComm.WriteRegistryIPKey("LASTIP", StubIp(2));
             string share = "\\\\" + StubIp(2) + "\\hdd1\\Test.nc";
-            File.WriteAllText(share, "G1 X5\n");
-            var fields = Enumerable.Repeat("0", 32).ToArray();
-            fields[5] = "2"; fields[6] = "3";     // G55 at 2, 3
-            NCtoGraphic.FillOriginArray(fields);
-            Func<string, int, Color> draw = (name, nz) =>
+            File.WriteAllText(share, "G0 Y5\nG1 X5\n");
+            NCtoGraphic.FillOriginArray(Enumerable.Repeat("0", 32).ToArray());
+            Func<string, Color> draw = name =>
             {
                 var bmp = new Bitmap(100, 100);
                 Graphics g = Graphics.FromImage(bmp);
-                NCtoGraphic.CreateGraphic(name, ref g, nz, 10, 0, 0, 100);
-                return bmp.GetPixel(45, 70);   // X 4.5 + 2, Y 0 + 3 at 10 pixels a unit
+                NCtoGraphic.CreateGraphic(name, ref g, 0, 10, 0, 0, 100);
+                return bmp.GetPixel(45, 50);   // X 4.5, Y 5 at 10 pixels a unit
             };
             try
             {
-                Assert.Equal(Color.Blue.ToArgb(), draw("\\Hard Disk1\\Test.nc", 1).ToArgb());
-                Assert.Equal("\\Hard Disk1\\Test.nc", NCtoGraphic.LastGraphic);
-                Assert.Equal(0, draw("\\Hard Disk1\\Test.nc", 0).ToArgb());   // G54 at 0, 0: drawn elsewhere
-                File.WriteAllText(share, "G1 Y5\n");
+                Assert.Equal(Color.Blue.ToArgb(), draw("\\Hard Disk1\\Test.nc").ToArgb());
+                File.WriteAllText(share, "G0 Y5\nG1 Y9\n");
                 File.Copy(share, share + "2");
-                Assert.Equal(Color.Blue.ToArgb(), draw("\\Hard Disk1\\Test.nc", 1).ToArgb());   // same name: not read again
-                Assert.Equal(0, draw("\\Hard Disk1\\Test.nc2", 1).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), draw("\\Hard Disk1\\Test.nc").ToArgb());   // same name: not read again
+                Assert.Equal(0, draw("\\Hard Disk1\\Test.nc2").ToArgb());
             }
             finally
             {

@@ -229,7 +229,7 @@ namespace SmartConsole
             }
             // Do a socket connect and ask for 1028 Software version 
             string Result = "CNC Router";
-            double osVersion = ALNORIOComm.get1028Version(IPaddress, true, out Result);
+            double osVersion = ALNORIOComm.get1028Version(IPaddress, false, out Result);
             if (osVersion <= 0)
             {
                 this.Text = BaseCaption;
@@ -614,7 +614,6 @@ namespace SmartConsole
                                     {
                                         smartConsoleObject.ParseScreen(theCommand, CArray(theBuffer));
                                     }                                    
-                                    theBuffer.Clear();
                                     break;
                                 default:
                                     // Store the contents of the packet in the buffer to be 
