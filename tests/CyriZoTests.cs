@@ -29,6 +29,20 @@ namespace Tests
             return reply;
         }
 
+        // Passes the licence the way the Activate test does: the test's own granted reply, then Activate.
+        static FormCyriZo Activated(string ip)
+        {
+            var form = FormAt(ip);
+            Messages(() => Click(form, "buttonConnect_Click"));
+            var socket = Get<ALNORIOComm>(form, "socket2000");
+            socket.OpenFileSocket(null);
+            Assert.True((bool)Call(form, "processSMBCheckResponse", "1~permanent seat"));
+            socket.CloseSocket();
+            Messages(() => Click(form, "buttonActivate_Click"));
+            Assert.True(Get<GroupBox>(form, "groupBoxNetworkParameters").Enabled);
+            return form;
+        }
+
         [Fact]
         public void ConnectFillsTheSettingsAndEnablesActivate()
         {
@@ -60,6 +74,8 @@ namespace Tests
         [Fact]
         public void ActivateIsRefusedByTheLicenceServerUntilAnAuthFileIsWritten()
         {
+            // The controller stand-in keeps the auth file on its hdd1 share (run/); without it the licence is asked.
+            File.Delete(Path.Combine(FindRoot(), "run", "\\\\" + StubIp(2) + "\\hdd1\\smb.auth"));
             var form = FormAt(StubIp(2));
             Messages(() => Click(form, "buttonConnect_Click"));
             var group = Get<GroupBox>(form, "groupBoxNetworkParameters");
@@ -91,8 +107,7 @@ namespace Tests
         [Fact]
         public void SaveParametersWritesTheSettings()
         {
-            var form = FormAt(StubIp(2));
-            Messages(() => Click(form, "buttonConnect_Click"));
+            var form = Activated(StubIp(2));
             Get<TextBox>(form, "textBoxDomain").Text = "SHOPNET";
             Get<RadioButton>(form, "radioButtonDomain").Checked = true;
             string[] wins = { "127", "0", "0", "54" };
@@ -112,7 +127,7 @@ namespace Tests
             Assert.Contains(Messages(() => Click(form, "buttonSaveParameters_Click")), m => m.Contains("Please enter in a Domain/Workgroup name"));
             Get<TextBox>(form, "textBoxDomain").Text = "SHOPNET";
             Get<TextBox>(form, "textBoxDNSIP4").Text = "";
-            Assert.Contains(Messages(() => Click(form, "buttonSaveParameters_Click")), m => m.Contains("One or more of the IP fields are empty"));
+            Assert.Contains(Messages(() => Click(form, "buttonSaveParameters_Click")), m => m.Contains("Invalid DNS IP entered. One or more of the IP fields are empty"));
         }
 
         [Fact]
@@ -120,7 +135,7 @@ namespace Tests
         {
             string log = Path.Combine(Environment.GetEnvironmentVariable("STUB_LOG_DIR") ?? ".", "control.exe.log");
             File.Delete(log);
-            Click(new FormCyriZo(), "button1_Click");
+            Click(Activated(StubIp(2)), "button1_Click");
             Assert.True(WaitFor(() => File.Exists(log) && File.ReadAllText(log).Contains("/name Microsoft.NetworkAndSharingCenter")));
         }
     }

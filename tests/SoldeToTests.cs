@@ -20,16 +20,11 @@ namespace Tests
     {
         [DllImport("__Internal")] static extern int mono_runtime_set_main_args(int argc, string[] argv);
 
-        static readonly string Root = FindRoot(AppDomain.CurrentDomain.BaseDirectory);
+        static readonly string Root = FindRoot();
         readonly string layout = Path.Combine(Path.GetTempPath(), "soldeto-tests");
         readonly string oldDir = Environment.CurrentDirectory;
         readonly string[] oldArgs = Environment.GetCommandLineArgs();
         AppWindow window;
-
-        static string FindRoot(string dir)
-        {
-            return File.Exists(Path.Combine(dir, "ALNORIO.slnx")) ? dir : FindRoot(Path.GetDirectoryName(dir.TrimEnd('/')));
-        }
 
         public SoldeToTests()
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -18,6 +19,15 @@ namespace Tests
             return (Environment.GetEnvironmentVariable("STUB_NET") ?? "127.0.0") + "." + host;
         }
 
+        /// <summary>The project's root folder (the one holding ALNORIO.slnx), above the test assembly.</summary>
+        public static string FindRoot()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "ALNORIO.slnx")))
+                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            return dir;
+        }
+
         public static T Get<T>(object target, string name)
         {
             Type type = target as Type ?? target.GetType();
@@ -27,19 +37,6 @@ namespace Tests
                 if (f != null) return (T)f.GetValue(target is Type ? null : target);
                 PropertyInfo p = type.GetProperty(name, All);
                 if (p != null) return (T)p.GetValue(target is Type ? null : target);
-            }
-            throw new MissingMemberException(name);
-        }
-
-        public static void Set(object target, string name, object value)
-        {
-            Type type = target as Type ?? target.GetType();
-            for (; type != null; type = type.BaseType)
-            {
-                FieldInfo f = type.GetField(name, All);
-                if (f != null) { f.SetValue(target is Type ? null : target, value); return; }
-                PropertyInfo p = type.GetProperty(name, All);
-                if (p != null) { p.SetValue(target is Type ? null : target, value); return; }
             }
             throw new MissingMemberException(name);
         }

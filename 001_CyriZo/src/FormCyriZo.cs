@@ -151,7 +151,7 @@ namespace CyriZo
                 return;
             }
 
-            if (!this.validIpAddress("ALNORIO IP", textBoxDNSIP1.Text, textBoxDNSIP2.Text,
+            if (!this.validIpAddress("DNS IP", textBoxDNSIP1.Text, textBoxDNSIP2.Text,
                 textBoxDNSIP3.Text, textBoxDNSIP4.Text))
             {
                 return;
