@@ -3,7 +3,7 @@
 
 Every request is challenged with HTTP Digest (MD5, qop auth, a fresh nonce each time) and the answer is
 checked for root/root or a user added through /axis-cgi/pwdgrp.cgi?action=add&user=..&pwd=...
-/axis-cgi/param.cgi?action=list&group=G -> "G=<value>" for a parameter it holds, else "# Error: ...";
+/axis-cgi/param.cgi?action=list&group=G -> "G=<value>" for a parameter it holds, else a line without "=";
 action=update&G=v stores v -> "OK".  /axis-cgi/mjpg/video.cgi is an endless multipart MJPEG stream of
 pictures it draws itself (sky, ground, an arrow pointing up, a marker moving along), sized by the stored
 resolution, turned by the stored rotation, at the stored frame rate; like the camera it needs no login
@@ -15,7 +15,7 @@ from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import parse_qs, urlsplit
 
 PARAMS = {
-    "Properties.System.SerialNumber": "00408C1A2B3C",
+    "Properties.System.SerialNumber": "AVSCAM0000427",
     "ImageSource.I0.Sensor.Exposure": "auto",
     "Image.I0.Appearance.Resolution": "1280x960",
     "Image.I0.Stream.FPS": "30",
@@ -121,17 +121,17 @@ class Camera(BaseHTTPRequestHandler):
             group = query.get("group", "")
             if group in PARAMS:
                 return self.reply(200, "%s=%s\n" % (group, PARAMS[group]))
-            return self.reply(200, "# Error: Error -1 getting param in group '%s'\n" % group)
+            return self.reply(200, "# %s: no such parameter on this camera\n" % group)
         if url.path == "/axis-cgi/param.cgi" and query.get("action") == "update":
             for name, value in query.items():
                 if name != "action":
                     if name not in PARAMS:
-                        return self.reply(200, "# Error: Error setting '%s' to '%s'!\n" % (name, value))
+                        return self.reply(200, "# %s not stored: no such parameter (asked for %s)\n" % (name, value))
                     PARAMS[name] = value
             return self.reply(200, "OK\n")
         if url.path == "/axis-cgi/pwdgrp.cgi" and query.get("action") == "add" and query.get("user"):
             USERS[query["user"]] = query.get("pwd", "")
-            return self.reply(200, "Created account %s.\n" % query["user"])
+            return self.reply(200, "user %s added\n" % query["user"])
         if url.path == "/axis-cgi/mjpg/video.cgi":
             return self.stream()
         self.reply(404, "Not found\n")

@@ -12,9 +12,6 @@ class Handler(BaseHTTPRequestHandler):
         else:
             self.reply(404, "Not found")
 
-    def do_GET(self):
-        self.reply(405, "Method not allowed")
-
     def reply(self, status, body):
         data = body.encode("utf-8")
         self.send_response(status)

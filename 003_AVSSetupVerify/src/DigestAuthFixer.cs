@@ -30,7 +30,7 @@ namespace AVS_Setup_Verify
             Uri uri = new Uri(host + pathAndQuery);
             try
             {
-                return Read(WebRequest.Create(uri));
+                return read(WebRequest.Create(uri));
             }
             catch (WebException e)
             {
@@ -41,8 +41,8 @@ namespace AVS_Setup_Verify
                 try
                 {
                     WebRequest request = WebRequest.Create(uri);
-                    request.Headers[HttpRequestHeader.Authorization] = Answer(header, uri.PathAndQuery);
-                    return Read(request);
+                    request.Headers[HttpRequestHeader.Authorization] = answer(header, uri.PathAndQuery);
+                    return read(request);
                 }
                 catch (WebException)
                 {
@@ -51,25 +51,25 @@ namespace AVS_Setup_Verify
             }
         }
 
-        private string Answer(string challenge, string digestUri)
+        private string answer(string challenge, string digestUri)
         {
-            string realm = Field(challenge, "realm"), nonce = Field(challenge, "nonce");
+            string realm = field(challenge, "realm"), nonce = field(challenge, "nonce");
             string nc = (++nonceCount).ToString("x8");
             string cnonce = Guid.NewGuid().ToString("N");
-            string ha1 = Md5(user + ":" + realm + ":" + password);
-            string ha2 = Md5("GET:" + digestUri);
-            string response = Md5(ha1 + ":" + nonce + ":" + nc + ":" + cnonce + ":auth:" + ha2);
+            string ha1 = md5(user + ":" + realm + ":" + password);
+            string ha2 = md5("GET:" + digestUri);
+            string response = md5(ha1 + ":" + nonce + ":" + nc + ":" + cnonce + ":auth:" + ha2);
             return string.Format("Digest username=\"{0}\", realm=\"{1}\", nonce=\"{2}\", uri=\"{3}\", algorithm=MD5, " +
                 "response=\"{4}\", qop=auth, nc={5}, cnonce=\"{6}\"", user, realm, nonce, digestUri, response, nc, cnonce);
         }
 
-        private static string Field(string header, string name)
+        private static string field(string header, string name)
         {
             Match m = Regex.Match(header, name + "=\"?([^\",]*)");
             return m.Success ? m.Groups[1].Value : "";
         }
 
-        private static string Md5(string text)
+        private static string md5(string text)
         {
             using (MD5 md5 = MD5.Create())
             {
@@ -77,7 +77,7 @@ namespace AVS_Setup_Verify
             }
         }
 
-        private static string Read(WebRequest request)
+        private static string read(WebRequest request)
         {
             using (WebResponse response = request.GetResponse())
             using (StreamReader reader = new StreamReader(response.GetResponseStream()))
