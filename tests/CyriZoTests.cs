@@ -7,8 +7,14 @@ using static Tests.TestUtil;
 
 namespace Tests
 {
-    public class CyriZoTests
+    public class CyriZoTests : IDisposable
     {
+        // The controller stand-in keeps the auth file on its hdd1 share (run/); each test removes what it wrote.
+        public void Dispose()
+        {
+            File.Delete(Path.Combine(FindRoot(), "run", "\\\\" + StubIp(2) + "\\hdd1\\smb.auth"));
+        }
+
         static FormCyriZo FormAt(string ip)
         {
             var form = new FormCyriZo();
@@ -74,8 +80,6 @@ namespace Tests
         [Fact]
         public void ActivateIsRefusedByTheLicenceServerUntilAnAuthFileIsWritten()
         {
-            // The controller stand-in keeps the auth file on its hdd1 share (run/); without it the licence is asked.
-            File.Delete(Path.Combine(FindRoot(), "run", "\\\\" + StubIp(2) + "\\hdd1\\smb.auth"));
             var form = FormAt(StubIp(2));
             Messages(() => Click(form, "buttonConnect_Click"));
             var group = Get<GroupBox>(form, "groupBoxNetworkParameters");
