@@ -1,11 +1,12 @@
 #!/usr/bin/env bash
 # Builds everything, starts the stand-ins and runs one program on $DISPLAY, or on a new Xvfb
 # display :99 when none is set:  scripts/run.sh CyriZo|AVS_Setup_Verify|SmartConsole|SoldeTo
+# KEEP_STUBS=1 leaves the stand-ins as they are (one stopped by hand stays stopped).
 set -eu
 root=$(cd "$(dirname "$0")/.." && pwd)
 app=${1:?which program: CyriZo, AVS_Setup_Verify, SmartConsole or SoldeTo}
 dotnet build "$root/ALNORIO.slnx" -nologo -v q
-"$root/scripts/stubs.sh" start
+[ -n "${KEEP_STUBS:-}" ] || "$root/scripts/stubs.sh" start
 export PATH="$root/stubs/bin:$PATH" STUB_LOG_DIR="$root/.stubs"
 if [ -z "${DISPLAY:-}" ]; then
   Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &

@@ -1,8 +1,10 @@
 #!/usr/bin/env python3
 """Stands in for the installers web site apps.example (HTTP, port 80) of the App Manager.
 
-Serves the HTML listings /ALNORIOAppInstallers/<App>/ (one <a href=...>App_1.25.zip</a> a line) and
-/ALNORIOAppInstallers/AppManager/Archive/, the zips they list, and /generalFiles/GeoIPCountry.csv.
+Serves the HTML listings /ALNORIOAppInstallers/<App>/ (one <a href=...>App_1.25.zip</a> a line) of every app
+and /ALNORIOAppInstallers/AppManager/Archive/, the zips they list of the apps that need no access code and of
+the App Manager (the others come only through app_server.py, behind an access code), and
+/generalFiles/GeoIPCountry.csv.
 Each app zip holds setup.exe: a copy of the installer stand-in bin/AppSetup.exe (stubs/AppSetup)
 with the app's name and the zip's version written into it. app_server.py uses the same catalogue.
 """
@@ -60,7 +62,7 @@ class Handler(http.server.BaseHTTPRequestHandler):
             names = ["%s_%s.zip" % (parts[1], v) for v in VERSIONS]
             if app and len(parts) == 2:
                 body = listing(names).encode()
-            elif app and parts[2] in names:
+            elif app and not APPS[app] and parts[2] in names:
                 body, kind = app_zip(app, parts[2][len(parts[1]) + 1:-4]), "application/zip"
         if body is None:
             self.send_error(404)

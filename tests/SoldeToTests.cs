@@ -113,6 +113,8 @@ namespace Tests
             Start();
             Assert.Equal("ALNORIO APP MANAGER", Get<Label>(window, "labelAppTitle").Text);
             Assert.Equal("Version: 1.25", Get<Label>(window, "labelVersion").Text);
+            Assert.NotNull(Get<PictureBox>(window, "pictureBoxExit").BackgroundImage);
+            Assert.NotNull(Get<PictureBox>(window, "pictureBoxMinimize").BackgroundImage);
             Assert.Equal(new[] { "Utilities" }, Labels("installedAppsTab"));
             string[] offered = Server("Get App List").Split('~');
             Assert.Equal(offered, Labels("availableAppsTab"));
@@ -321,10 +323,10 @@ namespace Tests
                 var os = Application.OpenForms.OfType<OSUtility>().Single();
                 Get<ComboBox>(os, "comboBoxMachine").Text = StubIp(2);
                 Click(os, "buttonCheck_Click");
-                var comm = new CyriZoComm(StubIp(2));
+                // What the controller stand-in holds (stubs/alnorio_controller.py: --version, --os-channel).
                 Assert.Equal("Reachable: Yes", Get<Label>(os, "labelReachable").Text);
-                Assert.Equal("OS Version: " + comm.Version, Get<Label>(os, "labelOSVersion").Text);
-                Assert.Equal("OS Channel: " + comm.Channel, Get<Label>(os, "labelOSChannel").Text);
+                Assert.Equal("OS Version: 5.322", Get<Label>(os, "labelOSVersion").Text);
+                Assert.Equal("OS Channel: Release", Get<Label>(os, "labelOSChannel").Text);
                 Assert.Equal(StubIp(2), key.GetValue("LASTIP"));
 
                 Get<ComboBox>(os, "comboBoxMachine").Text = StubIp(250);
@@ -340,10 +342,27 @@ namespace Tests
             }
 
             Assert.Contains(item("ItemPANELBuilderUninstallUtility"), m => m.Contains("Unable to find PANELBuilder Uninstall Utility"));
-            item("ItemA2MCSMBServerSettings");
-            var smb = Get<Process>(window, "A2MCSMBServerSettings");
-            Assert.False(smb.HasExited);
-            smb.Kill();
+            // Each sibling exe reaches its first window.
+            var siblings = new[] { new[] { "ItemAVSCameraSetup", "AVSCameraSetup", "Setup AVS" },
+                new[] { "ItemRemoteSmartConsole", "RemoteSmartConsole", "Remote Smart Console" },
+                new[] { "ItemA2MCSMBServerSettings", "A2MCSMBServerSettings", "ALNORIO SMB Server Settings" } };
+            foreach (string[] sibling in siblings)
+            {
+                Assert.Empty(item(sibling[0]));
+                var process = Get<Process>(window, sibling[1]);
+                try { Assert.True(WaitFor(() => HasWindow(sibling[2]), 30000), sibling[2]); }
+                finally { if (!process.HasExited) process.Kill(); }
+            }
+        }
+
+        // Whether the display shows a window with this title (xdotool, as scripts/install.sh puts it there).
+        static bool HasWindow(string title)
+        {
+            var search = Process.Start(new ProcessStartInfo("xdotool", "search --name \"^" + title + "$\"")
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            string found = search.StandardOutput.ReadToEnd();
+            search.WaitForExit();
+            return found.Trim().Length > 0;
         }
 
         [Fact]
@@ -366,21 +385,21 @@ namespace Tests
             Call(window, "pictureBoxInstalled_MouseUp", window, up);
             Assert.Equal(0, tabs.SelectedIndex);
 
-            Call(window, "tabPage_MouseDown", window, new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
-            Assert.True(Get<bool>(window, "formMove"));
-            Call(window, "tabPage_MouseUp", window, up);
-            Assert.False(Get<bool>(window, "formMove"));
-        }
-
-        // The controller's own answers, read with CyriZo's ALNORIOComm as the OS utility reads them.
-        class CyriZoComm
-        {
-            public string Version, Channel;
-            public CyriZoComm(string ip)
+            // Dragged by its top 40 pixels the window follows the mouse; below them, or once released, it stays.
+            Func<int, int, System.Drawing.Point> drag = (dx, dy) =>
             {
-                Version = new global::CyriZo.ALNORIOComm(ip, 1028).get1028TableVersion().ToString(System.Globalization.CultureInfo.InvariantCulture);
-                Channel = new global::CyriZo.ALNORIOComm(ip, 2000).get2000OSChannel();
-            }
+                var start = window.Location;
+                Cursor.Position = new System.Drawing.Point(start.X + dx, start.Y + dy);
+                Call(window, "tabPage_MouseMove", window, up);
+                Pump(200);
+                return new System.Drawing.Point(window.Location.X - start.X, window.Location.Y - start.Y);
+            };
+            Call(window, "tabPage_MouseDown", window, new MouseEventArgs(MouseButtons.Left, 1, 10, 50, 0));
+            Assert.Equal(System.Drawing.Point.Empty, drag(60, 80));
+            Call(window, "tabPage_MouseDown", window, new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+            Assert.Equal(new System.Drawing.Point(50, 20), drag(60, 30));
+            Call(window, "tabPage_MouseUp", window, up);
+            Assert.Equal(System.Drawing.Point.Empty, drag(60, 30));
         }
     }
 }

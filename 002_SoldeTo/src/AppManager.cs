@@ -58,7 +58,7 @@ namespace SoldeTo
             using (MD5 md5 = MD5.Create())
             {
                 byte[] hash = md5.ComputeHash(Encoding.UTF8.GetBytes(Environment.MachineName + "~" + Environment.UserDomainName));
-                return BitConverter.ToString(hash, 0, 4).Replace("-", "");
+                return BitConverter.ToString(hash, 0, 3).Replace("-", "");
             }
         }
 

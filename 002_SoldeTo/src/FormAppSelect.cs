@@ -13,12 +13,10 @@ namespace SoldeTo
     {
         public string appNameAndAccessCode = "";
         public List<string> fullAppName = new List<string>();
-        private AppManager appManager;
 
         public FormAppSelect(ComboBox apps, string message, AppManager obj)
         {
             InitializeComponent();
-            appManager = obj;
             if (!string.IsNullOrEmpty(message))
             {
                 labelMessage.Text = message;
