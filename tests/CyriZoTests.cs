@@ -35,15 +35,21 @@ namespace Tests
             return reply;
         }
 
+        // Behind the licence: a granted reply of the test's own writes the encrypted auth file.
+        static void Grant(FormCyriZo form)
+        {
+            var socket = Get<ALNORIOComm>(form, "socket2000");
+            socket.OpenFileSocket(null);
+            Assert.True((bool)Call(form, "processSMBCheckResponse", "1~permanent seat"));
+            socket.CloseSocket();
+        }
+
         // Passes the licence the way the Activate test does: the test's own granted reply, then Activate.
         static FormCyriZo Activated(string ip)
         {
             var form = FormAt(ip);
             Messages(() => Click(form, "buttonConnect_Click"));
-            var socket = Get<ALNORIOComm>(form, "socket2000");
-            socket.OpenFileSocket(null);
-            Assert.True((bool)Call(form, "processSMBCheckResponse", "1~permanent seat"));
-            socket.CloseSocket();
+            Grant(form);
             Messages(() => Click(form, "buttonActivate_Click"));
             Assert.True(Get<GroupBox>(form, "groupBoxNetworkParameters").Enabled);
             return form;
@@ -88,11 +94,7 @@ namespace Tests
             Assert.Contains(shown, m => m.StartsWith("License Error: SMB Server Error: No licence"));
             Assert.False(group.Enabled);
 
-            // Behind the licence: a granted reply of the test's own writes the encrypted auth file.
-            var socket = Get<ALNORIOComm>(form, "socket2000");
-            socket.OpenFileSocket(null);
-            Assert.True((bool)Call(form, "processSMBCheckResponse", "1~permanent seat"));
-            socket.CloseSocket();
+            Grant(form);
 
             shown = Messages(() => Click(form, "buttonActivate_Click"));
             Assert.Contains(shown, m => m.Contains("SMB Server License Already Activated."));
