@@ -122,6 +122,27 @@ namespace Tests
         }
 
         [Fact]
+        public void VerifyWithTheCameraGoneIsAnError()
+        {
+            // A camera of this test's own, stopped once configured, as one unplugged after the setup.
+            var camera = System.Diagnostics.Process.Start("python3", FindRoot() + "/stubs/avs_camera.py --ip " + StubIp(8));
+            try
+            {
+                var probe = new DigestAuthFixer("http://" + StubIp(8), "root", "root");
+                Assert.True(WaitFor(() => probe.GrabResponse("/axis-cgi/param.cgi?action=list&group=Image.I0.Stream.FPS") != ""));
+                var form = FormAt(StubIp(8));
+                Messages(() => Click(form, "buttonOKCamera_Click"));
+                Assert.Contains("Camera Configuration Success: The camera has been succesfully configured.", Messages(() => Click(form, "ConfigureAVSCamera_Click")));
+                camera.Kill();
+                camera.WaitForExit();
+                Assert.Contains(Messages(() => Click(form, "VerifyCameraButton_Click")), m => m.EndsWith("Unable to read the camera settings"));
+                Assert.Equal("Verify Image", Button(form, "VerifyCameraButton").Text);
+                form.Close();
+            }
+            finally { if (!camera.HasExited) camera.Kill(); }
+        }
+
+        [Fact]
         public void RotateTurnsThePicture()
         {
             var form = Configured();

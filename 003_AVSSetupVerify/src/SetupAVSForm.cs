@@ -78,7 +78,7 @@ namespace AVS_Setup_Verify
         private void updateParameterTable()
         {
             // Each reply is split on '=' and element [1] is kept. A reply without '=' throws
-            // IndexOutOfRangeException, which this method does not catch.
+            // IndexOutOfRangeException, which this method does not catch; VerifyCameraButton_Click does.
             string tmp = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.RESOLUTION]).Split('=')[1];
             string tmp1 = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.FRAMERATE]).Split('=')[1];
             string tmp2 = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.EXPOSURE]).Split('=')[1];
@@ -170,7 +170,14 @@ namespace AVS_Setup_Verify
         {
             if (cameraConfigured)
             {
-                updateParameterTable();
+                try
+                {
+                    updateParameterTable();
+                }
+                catch (IndexOutOfRangeException)
+                {
+                    MessageBox.Show("Unable to read the camera settings");
+                }
                 OpenVideoSource();
             }
             else
