@@ -37,7 +37,7 @@ namespace AVS_Setup_Verify
             RotateImageButton.Hide();
             getParamUrl = "/axis-cgi/param.cgi?action=list&group=";
             setParamUrl = "/axis-cgi/param.cgi?action=update&";
-            addUserUrl = "/axis-cgi/pwdgrp.cgi?action=add&user=alnorio&pwd=avs&grp=users&sgrp=viewer:operator:admin:ptz&comment=alnorio";
+            addUserUrl = "/axis-cgi/pwdgrp.cgi?action=add&user=alnorio&pwd=" + Uri.EscapeDataString(Properties.Settings.Default.ALNORIOUserPassword) + "&grp=users&sgrp=viewer:operator:admin:ptz&comment=alnorio";
             cameraParameters.Add("ImageSource.I0.Sensor.Exposure");
             cameraParameters.Add("Image.I0.Appearance.Resolution");
             cameraParameters.Add("Image.I0.Stream.FPS");
@@ -265,7 +265,7 @@ namespace AVS_Setup_Verify
             else
             {
                 ipAddress = ipBox1.Text + "." + ipBox2.Text + "." + ipBox3.Text + "." + ipBox4.Text;
-                httpDigest = new DigestAuthFixer("http://" + ipAddress, "root", "root");
+                httpDigest = new DigestAuthFixer("http://" + ipAddress, Properties.Settings.Default.CameraUser, Properties.Settings.Default.CameraPassword);
                 // The serial-number request serves as a connectivity and credential probe. An
                 // empty reply or one containing "ERROR" is treated as a failure.
                 string tmp = httpDigest.GrabResponse(getParamUrl + "Properties.System.SerialNumber");

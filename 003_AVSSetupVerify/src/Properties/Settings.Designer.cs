@@ -16,5 +16,38 @@ namespace AVS_Setup_Verify.Properties
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("root")]
+        public string CameraUser
+        {
+            get
+            {
+                return ((string)(this["CameraUser"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("root")]
+        public string CameraPassword
+        {
+            get
+            {
+                return ((string)(this["CameraPassword"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("avs")]
+        public string ALNORIOUserPassword
+        {
+            get
+            {
+                return ((string)(this["ALNORIOUserPassword"]));
+            }
+        }
     }
 }
