@@ -116,7 +116,7 @@ namespace AVS_Setup_Verify
                     MessageBox.Show("Please Enter a Correct IP Address", "Invalid IP");
                 }
                 // This read-back runs even when ipSaved is false. In that case httpDigest can
-                // still be null, and the resulting exception is swallowed by the empty catch.
+                // still be null, and the resulting exception is caught below without a message.
                 string tmp = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.RESOLUTION]).Split('=')[1];
                 string tmp1 = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.FRAMERATE]).Split('=')[1];
                 string tmp2 = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.EXPOSURE]).Split('=')[1];
@@ -140,7 +140,10 @@ namespace AVS_Setup_Verify
             }
             catch
             {
-                // ignore
+                if (ipSaved)
+                {
+                    MessageBox.Show("The camera could not be configured.", "Camera Configuration Failure");
+                }
             }
         }
 
@@ -347,11 +350,10 @@ namespace AVS_Setup_Verify
             {
                 success = setParameterOnCamera(cameraParameters[(int)cameraParams.ROTATION], cameraValues[(int)cameraParams.ROTATION]);
             }
-            // The flag flips even when the request fails, so after a failure the next click
-            // repeats the same setting.
-            cameraRotate = !cameraRotate;
+            // The flag flips only when the request succeeds, so it keeps matching the camera.
             if (success)
             {
+                cameraRotate = !cameraRotate;
                 restartCamera();
             }
         }
