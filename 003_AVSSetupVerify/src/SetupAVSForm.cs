@@ -37,7 +37,7 @@ namespace AVS_Setup_Verify
             RotateImageButton.Hide();
             getParamUrl = "/axis-cgi/param.cgi?action=list&group=";
             setParamUrl = "/axis-cgi/param.cgi?action=update&";
-            addUserUrl = "/axis-cgi/pwdgrp.cgi?action=add&user=alnorio&pwd=avs&grp=users&sgrp=viewer:operator:admin:ptz&comment=alnorio";
+            addUserUrl = "/axis-cgi/pwdgrp.cgi?action=add&user=alnorio&pwd=" + Uri.EscapeDataString(Properties.Settings.Default.ALNORIOUserPassword) + "&grp=users&sgrp=viewer:operator:admin:ptz&comment=alnorio";
             cameraParameters.Add("ImageSource.I0.Sensor.Exposure");
             cameraParameters.Add("Image.I0.Appearance.Resolution");
             cameraParameters.Add("Image.I0.Stream.FPS");
@@ -78,7 +78,7 @@ namespace AVS_Setup_Verify
         private void updateParameterTable()
         {
             // Each reply is split on '=' and element [1] is kept. A reply without '=' throws
-            // IndexOutOfRangeException, which this method does not catch.
+            // IndexOutOfRangeException, which this method does not catch; VerifyCameraButton_Click does.
             string tmp = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.RESOLUTION]).Split('=')[1];
             string tmp1 = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.FRAMERATE]).Split('=')[1];
             string tmp2 = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.EXPOSURE]).Split('=')[1];
@@ -116,7 +116,7 @@ namespace AVS_Setup_Verify
                     MessageBox.Show("Please Enter a Correct IP Address", "Invalid IP");
                 }
                 // This read-back runs even when ipSaved is false. In that case httpDigest can
-                // still be null, and the resulting exception is swallowed by the empty catch.
+                // still be null, and the resulting exception is caught below without a message.
                 string tmp = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.RESOLUTION]).Split('=')[1];
                 string tmp1 = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.FRAMERATE]).Split('=')[1];
                 string tmp2 = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.EXPOSURE]).Split('=')[1];
@@ -140,7 +140,10 @@ namespace AVS_Setup_Verify
             }
             catch
             {
-                // ignore
+                if (ipSaved)
+                {
+                    MessageBox.Show("The camera could not be configured.", "Camera Configuration Failure");
+                }
             }
         }
 
@@ -170,7 +173,14 @@ namespace AVS_Setup_Verify
         {
             if (cameraConfigured)
             {
-                updateParameterTable();
+                try
+                {
+                    updateParameterTable();
+                }
+                catch (IndexOutOfRangeException)
+                {
+                    MessageBox.Show("Unable to read the camera settings");
+                }
                 OpenVideoSource();
             }
             else
@@ -258,7 +268,7 @@ namespace AVS_Setup_Verify
             else
             {
                 ipAddress = ipBox1.Text + "." + ipBox2.Text + "." + ipBox3.Text + "." + ipBox4.Text;
-                httpDigest = new DigestAuthFixer("http://" + ipAddress, "root", "root");
+                httpDigest = new DigestAuthFixer("http://" + ipAddress, Properties.Settings.Default.CameraUser, Properties.Settings.Default.CameraPassword);
                 // The serial-number request serves as a connectivity and credential probe. An
                 // empty reply or one containing "ERROR" is treated as a failure.
                 string tmp = httpDigest.GrabResponse(getParamUrl + "Properties.System.SerialNumber");
@@ -340,11 +350,10 @@ namespace AVS_Setup_Verify
             {
                 success = setParameterOnCamera(cameraParameters[(int)cameraParams.ROTATION], cameraValues[(int)cameraParams.ROTATION]);
             }
-            // The flag flips even when the request fails, so after a failure the next click
-            // repeats the same setting.
-            cameraRotate = !cameraRotate;
+            // The flag flips only when the request succeeds, so it keeps matching the camera.
             if (success)
             {
+                cameraRotate = !cameraRotate;
                 restartCamera();
             }
         }
