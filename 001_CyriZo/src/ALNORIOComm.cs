@@ -68,7 +68,8 @@ namespace CyriZo
 
         /// <summary>
         /// An empty or null address falls back to the constructor's address, but the port is always
-        /// SERVERPORT. Every failure is logged and returns false rather than throwing.
+        /// SERVERPORT. A connection still open is closed first. Every failure is logged and returns
+        /// false rather than throwing.
         /// </summary>
         public bool OpenFileSocket(string ipAddress = null)
         {
@@ -77,6 +78,7 @@ namespace CyriZo
                 ipAddress = SERVERIP;
             }
 
+            CloseSocket();
             try
             {
                 client = new TcpClient(ipAddress, SERVERPORT);
@@ -230,16 +232,21 @@ namespace CyriZo
 
         public string getALNORIODataIPOverride(string Command, string ipAddress)
         {
+            (TcpClient, NetworkStream, StreamWriter, StreamReader) held = (null, null, null, null);
             try
             {
                 string serverResponse = null;
 
                 commMut.WaitOne();
 
-                // This replaces the shared connection fields with a one-off connection. It is
-                // closed before the mutex is released.
+                // A one-off connection takes the shared connection fields, so the instance's own
+                // connection is set aside first. The one-off one is closed and the own one put back
+                // before the mutex is released.
+                held = (client, networkStream, streamWriter, streamReader);
+                (client, networkStream, streamWriter, streamReader) = (null, null, null, null);
                 if (!OpenFileSocket(ipAddress))
                 {
+                    (client, networkStream, streamWriter, streamReader) = held;
                     commMut.ReleaseMutex();
                     return null;
                 }
@@ -248,6 +255,7 @@ namespace CyriZo
                 serverResponse = streamReader.ReadLine();
 
                 CloseSocket();
+                (client, networkStream, streamWriter, streamReader) = held;
 
                 commMut.ReleaseMutex();
 
@@ -256,12 +264,14 @@ namespace CyriZo
             catch (IOException)
             {
                 CloseSocket();
+                (client, networkStream, streamWriter, streamReader) = held;
                 commMut.ReleaseMutex();
                 return null;
             }
             catch (SocketException)
             {
                 CloseSocket();
+                (client, networkStream, streamWriter, streamReader) = held;
                 commMut.ReleaseMutex();
                 return null;
             }
@@ -288,6 +298,10 @@ namespace CyriZo
             catch
             {
                 return false;
+            }
+            finally
+            {
+                pingSender.Dispose();
             }
         }
 
