@@ -111,8 +111,9 @@ namespace CyriZo
 
                             else if (item.StartsWith(GlobalVars.tagSmbnetWins))
                             {
-                                //split out into components separated by '.'
+                                //split out into components separated by '.'; an empty address leaves the boxes empty
                                 ipComponents = (item.Split('='))[1].Split(GlobalVars.charIp);
+                                Array.Resize(ref ipComponents, 4);
 
                                 textBoxWINSIP1.Text = ipComponents[0];
                                 textBoxWINSIP2.Text = ipComponents[1];
@@ -122,8 +123,9 @@ namespace CyriZo
 
                             else if (item.StartsWith(GlobalVars.tagSmbnetDns))
                             {
-                                //split out into components separated by '.'
+                                //split out into components separated by '.'; an empty address leaves the boxes empty
                                 ipComponents = (item.Split('='))[1].Split(GlobalVars.charIp);
+                                Array.Resize(ref ipComponents, 4);
 
                                 textBoxDNSIP1.Text = ipComponents[0];
                                 textBoxDNSIP2.Text = ipComponents[1];
@@ -193,6 +195,8 @@ namespace CyriZo
                     MessageBox.Show("SMB parameters successfully saved. Please power cycle machine for settings to take affect");
                 else
                     MessageBox.Show("Unable to save SMB parameters. Please close application and try again.");
+
+                socket2000.CloseSocket();
             }
 
             else
