@@ -26,11 +26,11 @@ namespace Tests
 
         static string Box(FormCyriZo form, string name) { return Get<TextBox>(form, name).Text; }
 
-        static string Read(string ip)
+        static string Read(string ip, string command = "SMB Settings~Read")
         {
             var comm = new ALNORIOComm(ip, 2000);
             Assert.True(comm.OpenFileSocket(null));
-            string reply = comm.GetALNORIOData("SMB Settings~Read");
+            string reply = comm.GetALNORIOData(command);
             comm.CloseSocket();
             return reply;
         }
@@ -69,6 +69,37 @@ namespace Tests
                 Box(form, "textBoxDNSIP3"), Box(form, "textBoxDNSIP4")));
             Assert.True(Get<Button>(form, "buttonActivate").Enabled);
             Assert.False(Get<Button>(form, "buttonConnect").Enabled);
+        }
+
+        [Fact]
+        public void ConnectTakesEmptyWinsAndDnsAddresses()
+        {
+            Assert.Equal("OK", Read(StubIp(2), "SMB Settings~Write~DOMAIN=SHOPNET:W^WINS=^DNS="));
+            try
+            {
+                var form = FormAt(StubIp(2));
+                Assert.Empty(Messages(() => Click(form, "buttonConnect_Click")));
+                Assert.Equal("SHOPNET", Box(form, "textBoxDomain"));
+                for (int i = 1; i <= 4; i++)
+                    Assert.Equal("", Box(form, "textBoxWINSIP" + i) + Box(form, "textBoxDNSIP" + i));
+                Assert.True(Get<Button>(form, "buttonActivate").Enabled);
+            }
+            finally
+            {
+                Read(StubIp(2), "SMB Settings~Write~DOMAIN=WORKGROUP:W^DNS=127.0.0.53");
+            }
+        }
+
+        // Port 1033 is connected by the constructor; a one-off IP-override query leaves that connection in use.
+        [Fact]
+        public void IpOverrideQueryKeepsTheOwnConnection()
+        {
+            var comm = new ALNORIOComm(StubIp(2), 1033);
+            string info = comm.GetALNORIOData("I");
+            Assert.StartsWith("1~", info);
+            Assert.Equal(info, comm.getALNORIODataIPOverride("I", StubIp(2)));
+            Assert.Equal(info, comm.GetALNORIOData("I"));
+            comm.CloseSocket();
         }
 
         [Fact]
