@@ -4,7 +4,8 @@
 Serves the HTML listings /ALNORIOAppInstallers/<App>/ (one <a href=...>App_1.25.zip</a> a line) of every app
 and /ALNORIOAppInstallers/AppManager/Archive/, the zips they list of the apps that need no access code and of
 the App Manager (the others come only through app_server.py, behind an access code), and
-/generalFiles/GeoIPCountry.csv.
+/generalFiles/GeoIPCountry.csv. POST /ALNORIOAppInstallers/<App>/ with a version ("1.30") lists that version
+of the app too, until a POST with an empty body (only the tests send it).
 Each app zip holds setup.exe: a copy of the installer stand-in bin/AppSetup.exe (stubs/AppSetup)
 with the app's name and the zip's version written into it. app_server.py uses the same catalogue.
 """
@@ -14,6 +15,7 @@ import argparse, http.server, io, socketserver, zipfile
 APPS = {"AVS": False, "File Manager": False, "Inverter Manager": True,
         "Origins Manager": True, "Tools Manager": True, "Zone Manager": True}
 VERSIONS = ["1.1", "1.25"]
+EXTRA = {}  # app without spaces -> the version a test added
 APP_MANAGER_VERSIONS = ["1.1", "1.3"]
 GEOIP = ('"1.0.0.0","1.0.0.255","16777216","16777471","AU","Australia"\n'
          '"127.0.0.0","127.0.0.255","2130706432","2130706687","CA","Canada"\n'
@@ -59,7 +61,7 @@ class Handler(http.server.BaseHTTPRequestHandler):
                 body, kind = app_zip(None, parts[3][11:-4]), "application/zip"
         elif parts[:1] == ["ALNORIOAppInstallers"] and len(parts) in (2, 3):
             app = next((a for a in APPS if nospace(a) == parts[1]), None)
-            names = ["%s_%s.zip" % (parts[1], v) for v in VERSIONS]
+            names = ["%s_%s.zip" % (parts[1], v) for v in VERSIONS + EXTRA.get(parts[1], [])]
             if app and len(parts) == 2:
                 body = listing(names).encode()
             elif app and not APPS[app] and parts[2] in names:
@@ -72,6 +74,17 @@ class Handler(http.server.BaseHTTPRequestHandler):
         self.send_header("Content-Length", str(len(body)))
         self.end_headers()
         self.wfile.write(body)
+
+    def do_POST(self):
+        parts = [p for p in self.path.split("/") if p]
+        version = self.rfile.read(int(self.headers.get("Content-Length", 0))).decode().strip()
+        if parts[:1] != ["ALNORIOAppInstallers"] or len(parts) != 2:
+            self.send_error(404)
+            return
+        EXTRA[parts[1]] = [version] if version else []
+        self.send_response(200)
+        self.send_header("Content-Length", "0")
+        self.end_headers()
 
 
 def main():

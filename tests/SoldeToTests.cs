@@ -172,6 +172,37 @@ namespace Tests
         }
 
         [Fact]
+        public void InstallTakesTheNewestZipAsListedAndSaysSoWithoutTheSite()
+        {
+            Start();
+            string listing = "http://apps.example/ALNORIOAppInstallers/FileManager/";
+            // A newest version written with a trailing zero: its zip is fetched under the listed name.
+            using (var web = new System.Net.WebClient())
+            {
+                web.UploadString(listing, "1.30");
+                try
+                {
+                    Messages(() => window.DownloadAndInstallLatestApp("File Manager"));
+                    Assert.Contains("File Manager: installed 1.30", Log());
+                }
+                finally { web.UploadString(listing, ""); }
+            }
+
+            string pid = Path.Combine(Root, ".stubs/apps.pid");
+            Process.Start("kill", File.ReadAllText(pid).Trim()).WaitForExit();
+            Assert.True(WaitFor(() => { try { new TcpClient("apps.example", 80).Close(); return false; } catch (SocketException) { return true; } }));
+            File.Delete(pid);
+            try
+            {
+                // The installers site down: the click says so instead of failing on an empty version list.
+                Get<CustomTabControl>(window, "customTabControl1").SelectedIndex = 1;
+                Assert.Contains(ClickIcon("AVS"), m => m.Contains("Unable to find AVS on the server"));
+                Assert.DoesNotContain("AVS", Labels("installedAppsTab"));
+            }
+            finally { Stubs("start"); }
+        }
+
+        [Fact]
         public void LaunchAndUninstallAnInstalledApp()
         {
             Start();

@@ -356,7 +356,7 @@ namespace SoldeTo
 
         private Boolean checkForAppManagerUpdate()
         {
-            List<double> appVersions = new List<double>();
+            List<decimal> appVersions = new List<decimal>();
             double newestVersion = 1.00;
             double currentVersion = Convert.ToDouble(Application.ProductVersion, new CultureInfo("en-US"));
 
@@ -403,7 +403,7 @@ namespace SoldeTo
             string appNoSpace = "";
             double currentVersion = 1.00;
             string appLocation = "";
-            List<double> serverVersions = new List<double>();
+            List<decimal> serverVersions = new List<decimal>();
             double newestVersion = 1.00;
 
             appUpdates.Clear();
@@ -467,7 +467,7 @@ namespace SoldeTo
             Application.DoEvents();
         }
 
-        private Boolean getAppVersions(ref List<double> appVersions, string whichApp)
+        private Boolean getAppVersions(ref List<decimal> appVersions, string whichApp)
         {
             String url = "http://apps.example/ALNORIOAppInstallers/" + whichApp;
             String fileText;
@@ -511,7 +511,7 @@ namespace SoldeTo
             if (matches.Count > 0)
             {
                 string version;
-                double convertedVersion;
+                decimal convertedVersion;
 
                 foreach (Match match in matches)
                 {
@@ -535,7 +535,7 @@ namespace SoldeTo
 
                         try
                         {
-                            convertedVersion = Convert.ToDouble(version, CultureInfo.InvariantCulture);
+                            convertedVersion = Convert.ToDecimal(version, CultureInfo.InvariantCulture);
                             appVersions.Add(convertedVersion);
                         }
                         catch
@@ -658,13 +658,17 @@ namespace SoldeTo
 
         public Boolean DownloadAndInstallLatestApp(string appName)
         {
-            List<double> appVersions = new List<double>();
+            List<decimal> appVersions = new List<decimal>();
             string tableName = Regex.Replace(appName, " ", "");
-            getAppVersions(ref appVersions, tableName);
+            if (!getAppVersions(ref appVersions, tableName) || appVersions.Count == 0)
+            {
+                MessageBox.Show("Unable to find " + appName + " on the server. Please make sure Port 80 (Http access) is not blocked by the firewall");
+                return false;
+            }
             appVersions.Sort();
 
             string urlLocation = "http://apps.example/ALNORIOAppInstallers/" + tableName + "/" + tableName + "_" +
-                appVersions[appVersions.Count - 1] + ".zip";
+                appVersions[appVersions.Count - 1].ToString(CultureInfo.InvariantCulture) + ".zip";
             Console.WriteLine(urlLocation);
 
             AppManagerDownload amDownload = new AppManagerDownload(appPath, true, urlLocation);
