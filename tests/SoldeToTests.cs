@@ -203,6 +203,14 @@ namespace Tests
         }
 
         [Fact]
+        public void CountryIsFoundInARangeWhoseBoundsDifferInTwoOctets()
+        {
+            Start();
+            Assert.Equal("Canada", window.checkCountry("127.0.0.1"));
+            Assert.Equal("New Zealand", window.checkCountry("127.0.2.200"));
+        }
+
+        [Fact]
         public void LaunchAndUninstallAnInstalledApp()
         {
             Start();

@@ -572,6 +572,7 @@ namespace SoldeTo
 
         public string checkCountry(string publicIP)
         {
+            StreamReader readCountryFile = null;
             try
             {
                 string country = "Unknown";
@@ -599,7 +600,7 @@ namespace SoldeTo
                     MyWebClient.DownloadFile(new Uri("http://apps.example/generalFiles/GeoIPCountry.csv"), countryFilePath);
                 }
 
-                StreamReader readCountryFile = new StreamReader(countryFilePath);
+                readCountryFile = new StreamReader(countryFilePath);
                 while (!readCountryFile.EndOfStream)
                 {
                     string[] countryLine = readCountryFile.ReadLine().Split(',');
@@ -608,17 +609,19 @@ namespace SoldeTo
                         int[] octetLower = new int[4];
                         int[] octetUpper = new int[4];
                         int[] octetPublicIP = new int[4];
+                        long lower = 0, upper = 0, ip = 0;
 
                         for (int i = 0; i < 4; i++)
                         {
                             octetLower[i] = Convert.ToInt32(countryLine[0].Split('.')[i].TrimStart('\"').TrimEnd('\"'));
                             octetUpper[i] = Convert.ToInt32(countryLine[1].Split('.')[i].TrimStart('\"').TrimEnd('\"'));
                             octetPublicIP[i] = Convert.ToInt32(publicIPOctets[i]);
+                            lower = lower * 256 + octetLower[i];
+                            upper = upper * 256 + octetUpper[i];
+                            ip = ip * 256 + octetPublicIP[i];
                         }
 
-                        if ((octetPublicIP[1] >= octetLower[1] && octetPublicIP[1] <= octetUpper[1]) &&
-                            (octetPublicIP[2] >= octetLower[2] && octetPublicIP[2] <= octetUpper[2]) &&
-                            (octetPublicIP[3] >= octetLower[3] && octetPublicIP[3] <= octetUpper[3]))
+                        if (ip >= lower && ip <= upper)
                         {
                             country = countryLine[5].TrimStart('\"').TrimEnd('\"');
                             break;
@@ -630,6 +633,7 @@ namespace SoldeTo
             }
             catch
             {
+                if (readCountryFile != null) readCountryFile.Close();
                 return "Unknown";
             }
         }
