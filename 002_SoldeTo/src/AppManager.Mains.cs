@@ -226,6 +226,7 @@ namespace SoldeTo
                 pictureBoxApp[counter + installedAppCounter].Location = new Point(appIconLocation[iconRow][appIndex, 0], appIconLocation[iconRow][appIndex, 1]);
                 pictureBoxApp[counter + installedAppCounter].MouseClick += appPictureBox_MouseClick;
                 pictureBoxApp[counter + installedAppCounter].Tag = "Utilities";
+                if (pictureBoxApp[counter + installedAppCounter].BackgroundImage != null) pictureBoxApp[counter + installedAppCounter].BackgroundImage.Dispose();
                 pictureBoxApp[counter + installedAppCounter].BackgroundImage = SoldeTo.Properties.Resources.ALNORIO_OS;
                 pictureBoxApp[counter + installedAppCounter].BackgroundImageLayout = ImageLayout.Center;
                 tabName.Controls.Add(pictureBoxApp[counter + installedAppCounter]);
@@ -264,6 +265,7 @@ namespace SoldeTo
                         }
                     
                         pictureBoxApp[counter + installedAppCounter].Tag = app;
+                        if (pictureBoxApp[counter + installedAppCounter].BackgroundImage != null) pictureBoxApp[counter + installedAppCounter].BackgroundImage.Dispose();
 
                         try
                         {

@@ -362,7 +362,7 @@ namespace SoldeTo
                 }
                 else
                 {
-                    Console.WriteLine("File Does not exist");
+                    MessageBox.Show("Unable to find the ALNORIO SMB Server Settings utility. Please try to re-install App Manager");
                     return;
                 }
             }
