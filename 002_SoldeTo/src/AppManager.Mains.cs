@@ -500,6 +500,7 @@ namespace SoldeTo
             catch (Exception ex)
             {
                 Console.WriteLine("Request: " + ex);
+                (ex as WebException)?.Response?.Close();
                 return false;
             }
 
