@@ -226,6 +226,7 @@ namespace SoldeTo
                 pictureBoxApp[counter + installedAppCounter].Location = new Point(appIconLocation[iconRow][appIndex, 0], appIconLocation[iconRow][appIndex, 1]);
                 pictureBoxApp[counter + installedAppCounter].MouseClick += appPictureBox_MouseClick;
                 pictureBoxApp[counter + installedAppCounter].Tag = "Utilities";
+                if (pictureBoxApp[counter + installedAppCounter].BackgroundImage != null) pictureBoxApp[counter + installedAppCounter].BackgroundImage.Dispose();
                 pictureBoxApp[counter + installedAppCounter].BackgroundImage = SoldeTo.Properties.Resources.ALNORIO_OS;
                 pictureBoxApp[counter + installedAppCounter].BackgroundImageLayout = ImageLayout.Center;
                 tabName.Controls.Add(pictureBoxApp[counter + installedAppCounter]);
@@ -264,6 +265,7 @@ namespace SoldeTo
                         }
                     
                         pictureBoxApp[counter + installedAppCounter].Tag = app;
+                        if (pictureBoxApp[counter + installedAppCounter].BackgroundImage != null) pictureBoxApp[counter + installedAppCounter].BackgroundImage.Dispose();
 
                         try
                         {
@@ -356,7 +358,7 @@ namespace SoldeTo
 
         private Boolean checkForAppManagerUpdate()
         {
-            List<double> appVersions = new List<double>();
+            List<decimal> appVersions = new List<decimal>();
             double newestVersion = 1.00;
             double currentVersion = Convert.ToDouble(Application.ProductVersion, new CultureInfo("en-US"));
 
@@ -403,7 +405,7 @@ namespace SoldeTo
             string appNoSpace = "";
             double currentVersion = 1.00;
             string appLocation = "";
-            List<double> serverVersions = new List<double>();
+            List<decimal> serverVersions = new List<decimal>();
             double newestVersion = 1.00;
 
             appUpdates.Clear();
@@ -467,7 +469,7 @@ namespace SoldeTo
             Application.DoEvents();
         }
 
-        private Boolean getAppVersions(ref List<double> appVersions, string whichApp)
+        private Boolean getAppVersions(ref List<decimal> appVersions, string whichApp)
         {
             String url = "http://apps.example/ALNORIOAppInstallers/" + whichApp;
             String fileText;
@@ -498,6 +500,7 @@ namespace SoldeTo
             catch (Exception ex)
             {
                 Console.WriteLine("Request: " + ex);
+                (ex as WebException)?.Response?.Close();
                 return false;
             }
 
@@ -511,7 +514,7 @@ namespace SoldeTo
             if (matches.Count > 0)
             {
                 string version;
-                double convertedVersion;
+                decimal convertedVersion;
 
                 foreach (Match match in matches)
                 {
@@ -535,7 +538,7 @@ namespace SoldeTo
 
                         try
                         {
-                            convertedVersion = Convert.ToDouble(version, CultureInfo.InvariantCulture);
+                            convertedVersion = Convert.ToDecimal(version, CultureInfo.InvariantCulture);
                             appVersions.Add(convertedVersion);
                         }
                         catch
@@ -572,6 +575,7 @@ namespace SoldeTo
 
         public string checkCountry(string publicIP)
         {
+            StreamReader readCountryFile = null;
             try
             {
                 string country = "Unknown";
@@ -599,7 +603,7 @@ namespace SoldeTo
                     MyWebClient.DownloadFile(new Uri("http://apps.example/generalFiles/GeoIPCountry.csv"), countryFilePath);
                 }
 
-                StreamReader readCountryFile = new StreamReader(countryFilePath);
+                readCountryFile = new StreamReader(countryFilePath);
                 while (!readCountryFile.EndOfStream)
                 {
                     string[] countryLine = readCountryFile.ReadLine().Split(',');
@@ -608,17 +612,19 @@ namespace SoldeTo
                         int[] octetLower = new int[4];
                         int[] octetUpper = new int[4];
                         int[] octetPublicIP = new int[4];
+                        long lower = 0, upper = 0, ip = 0;
 
                         for (int i = 0; i < 4; i++)
                         {
                             octetLower[i] = Convert.ToInt32(countryLine[0].Split('.')[i].TrimStart('\"').TrimEnd('\"'));
                             octetUpper[i] = Convert.ToInt32(countryLine[1].Split('.')[i].TrimStart('\"').TrimEnd('\"'));
                             octetPublicIP[i] = Convert.ToInt32(publicIPOctets[i]);
+                            lower = lower * 256 + octetLower[i];
+                            upper = upper * 256 + octetUpper[i];
+                            ip = ip * 256 + octetPublicIP[i];
                         }
 
-                        if ((octetPublicIP[1] >= octetLower[1] && octetPublicIP[1] <= octetUpper[1]) &&
-                            (octetPublicIP[2] >= octetLower[2] && octetPublicIP[2] <= octetUpper[2]) &&
-                            (octetPublicIP[3] >= octetLower[3] && octetPublicIP[3] <= octetUpper[3]))
+                        if (ip >= lower && ip <= upper)
                         {
                             country = countryLine[5].TrimStart('\"').TrimEnd('\"');
                             break;
@@ -630,6 +636,7 @@ namespace SoldeTo
             }
             catch
             {
+                if (readCountryFile != null) readCountryFile.Close();
                 return "Unknown";
             }
         }
@@ -658,13 +665,17 @@ namespace SoldeTo
 
         public Boolean DownloadAndInstallLatestApp(string appName)
         {
-            List<double> appVersions = new List<double>();
+            List<decimal> appVersions = new List<decimal>();
             string tableName = Regex.Replace(appName, " ", "");
-            getAppVersions(ref appVersions, tableName);
+            if (!getAppVersions(ref appVersions, tableName) || appVersions.Count == 0)
+            {
+                MessageBox.Show("Unable to find " + appName + " on the server. Please make sure Port 80 (Http access) is not blocked by the firewall");
+                return false;
+            }
             appVersions.Sort();
 
             string urlLocation = "http://apps.example/ALNORIOAppInstallers/" + tableName + "/" + tableName + "_" +
-                appVersions[appVersions.Count - 1] + ".zip";
+                appVersions[appVersions.Count - 1].ToString(CultureInfo.InvariantCulture) + ".zip";
             Console.WriteLine(urlLocation);
 
             AppManagerDownload amDownload = new AppManagerDownload(appPath, true, urlLocation);
