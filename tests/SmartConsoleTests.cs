@@ -310,5 +310,18 @@ namespace Tests
                 NCtoGraphic.LastGraphic = null;
             }
         }
+
+        // Remembered machines: deleting the last one.
+
+        [Fact]
+        public void DeletingTheOnlyMachineLeavesNoneSaved()
+        {
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("SOFTWARE\\ALNORIO", false);
+            ALNORIOComm.BuildLast10();
+            ALNORIOComm.AddToLast10("ALNORIO-B1", "Router B");
+            Dialog(IsMessageBox, f => Press(f, "Yes"), () => Menu("(ALNORIO-B1)").DropDownItems[2].PerformClick());
+            ALNORIOComm.BuildLast10();
+            Assert.Equal(0, ALNORIOComm.L10Count);
+        }
     }
 }

@@ -46,8 +46,8 @@ namespace SmartConsole
             int n = 0;
             string values = ReadRegistryIPKey("LAST10");
             // "Bad" is the fallback returned when the value is missing or the registry read fails.
-            // It is treated as an empty list.
-            if (values == "Bad")
+            // It is treated as an empty list, as is the empty value an emptied list saves.
+            if (values == "Bad" || values == "")
             {
                 L10Count = 0;
                 return;
@@ -106,9 +106,8 @@ namespace SmartConsole
         }
         public static string GetEasyName(string DeviceName)
         {
-            // Scans all ten slots, not just L10Count, so a stale slot left behind by a delete can
-            // still match.
-            for (int n = 0; n < 10; n++)
+            // Scans only the used slots, so a stale slot left behind by a delete does not match.
+            for (int n = 0; n < L10Count && n < 10; n++)
                 if (L10[n].DeviceName == DeviceName)
                 {
                     return L10[n].EasyName;
@@ -120,9 +119,8 @@ namespace SmartConsole
             int n;
             string values;
             n = 0;
-            // Slot 0 is always written, even when L10Count is 0, so an empty list saves a single
-            // '~' pair.
-            values = L10[n].DeviceName + "~" + L10[n].EasyName;
+            // An empty list saves an empty value.
+            values = L10Count > 0 ? L10[n].DeviceName + "~" + L10[n].EasyName : "";
             n++;
             for (; n < L10Count; n++)
             {
