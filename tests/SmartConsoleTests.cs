@@ -311,7 +311,7 @@ namespace Tests
             }
         }
 
-        // Remembered machines: deleting the last one.
+        // Remembered machines: deleting the last one, renaming one whose controller is slow to reply.
 
         [Fact]
         public void DeletingTheOnlyMachineLeavesNoneSaved()
@@ -322,6 +322,26 @@ namespace Tests
             Dialog(IsMessageBox, f => Press(f, "Yes"), () => Menu("(ALNORIO-B1)").DropDownItems[2].PerformClick());
             ALNORIOComm.BuildLast10();
             Assert.Equal(0, ALNORIOComm.L10Count);
+        }
+
+        [Fact]
+        public void RenamingAMachineThatRepliesLateKeepsTheNewName()
+        {
+            var slow = new TcpListener(System.Net.IPAddress.Parse(StubIp(9)), 1028);   // accepts, never answers
+            slow.Start();
+            try
+            {
+                ALNORIOComm.AddToLast10(StubIp(9), "Router 9");
+                Dialog(f => f is RenameMachine, f => { Get<TextBox>(f, "textBox1").Text = "Router 10"; Click(f, "buttonOK_Click"); },
+                    () => Menu("(" + StubIp(9) + ")").DropDownItems[1].PerformClick());
+                ALNORIOComm.BuildLast10();
+                Assert.Equal("Router 10", ALNORIOComm.GetEasyName(StubIp(9)));
+            }
+            finally
+            {
+                slow.Stop();
+                ALNORIOComm.DeleteFromLast10(StubIp(9));
+            }
         }
     }
 }

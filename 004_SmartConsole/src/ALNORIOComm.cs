@@ -219,19 +219,28 @@ namespace SmartConsole
         {
             if (NeedOpen)
             {
-                // Uses the two-argument overload, so the read timeout is 100 ms. Exceptions are
-                // not caught here.
+                // Uses the two-argument overload, so the read timeout is 100 ms.
                 if (!OpenFileSocket(server,port))
                     return null;
             }
 
-            streamWriter.WriteLine(Command);
+            try
+            {
+                streamWriter.WriteLine(Command);
 
-            string value = "OK";
-            // With retvalue false, "OK" is returned without reading anything from the controller.
-            if (retvalue) value = streamReader.ReadLine();
-            if (NeedOpen) CloseSocket();
-            return value;
+                string value = "OK";
+                // With retvalue false, "OK" is returned without reading anything from the controller.
+                if (retvalue) value = streamReader.ReadLine();
+                if (NeedOpen) CloseSocket();
+                return value;
+            }
+            catch
+            {
+                // A failed write or read, such as a reply slower than the timeout, returns null as a
+                // failed open does, and closes a socket opened here.
+                if (NeedOpen) CloseSocket();
+                return null;
+            }
         }
         public static void WriteRegistryIPKey(string KeyName, string Value)
         {
@@ -391,7 +400,7 @@ namespace SmartConsole
             if (NewName != L10[PassI].EasyName)
             {
                 // "R~name" is sent on port 1028 to the device name used as the host. The reply is
-                // read but not checked.
+                // read but not checked, and the new name is saved even when none comes.
                 SendALNORIOData("R~" + NewName, L10[PassI].DeviceName, 1028, true, true);
 
                 L10[PassI].EasyName = NewName;
