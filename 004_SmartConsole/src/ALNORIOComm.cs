@@ -358,10 +358,10 @@ namespace SmartConsole
                 healthstreamWriter1028.Close();
                 health1028.Close();
 
-                // Parsing follows the current culture. A reply that is not numeric throws and ends
-                // up in the error 3 handler, which returns 0.
-                ALNORIOVersion = Convert.ToDouble(value);
-                return Convert.ToDouble(value);
+                // The reply has a dot for its decimal point whatever the PC's culture. A reply that is
+                // not numeric throws and ends up in the error 3 handler, which returns 0.
+                ALNORIOVersion = Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture);
+                return Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture);
             }
             catch (ArgumentNullException)
             {
@@ -443,7 +443,7 @@ namespace SmartConsole
                     if (File.Exists("ALNORIO Update\\ALNORIO_CE.exe"))
                     {
                         string[] test1 = FileVersionInfo.GetVersionInfo("ALNORIO Update\\ALNORIO_CE.exe").FileVersion.Split('.');
-                        double vuf = Convert.ToDouble(test1[0] + "." + test1[1] + test1[2] + test1[3]);
+                        double vuf = Convert.ToDouble(test1[0] + "." + test1[1] + test1[2] + test1[3], System.Globalization.CultureInfo.InvariantCulture);
                         // The non-short-circuit | evaluates both sides. Doit forces the dialog
                         // even when the update is not newer.
                         if (vuf > vd | Doit)
