@@ -133,13 +133,14 @@ namespace SmartConsole
         {
             try
             {
-                RegistryKey key = Registry.CurrentUser;
                 // CreateSubKey opens the key, creating it if absent, so a first run reads the
                 // default instead of failing.
-                key = key.CreateSubKey("SOFTWARE\\ALNORIO");
-                // Value names are upper-cased, so lookups ignore the caller's casing. It must
-                // match WriteRegistryIPKey.
-                return ((string)key.GetValue(KeyName.ToUpper(), "Bad")); 
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\ALNORIO"))
+                {
+                    // Value names are upper-cased, so lookups ignore the caller's casing. It must
+                    // match WriteRegistryIPKey.
+                    return ((string)key.GetValue(KeyName.ToUpper(), "Bad")); 
+                }
             }
             catch
             {
@@ -246,9 +247,8 @@ namespace SmartConsole
         {
             try
             {
-                RegistryKey key = Registry.CurrentUser;
-                key = key.CreateSubKey("SOFTWARE\\ALNORIO");
-                key.SetValue(KeyName.ToUpper(), Value);
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\ALNORIO"))
+                    key.SetValue(KeyName.ToUpper(), Value);
             }
             catch (Exception e)
             {
@@ -420,16 +420,17 @@ namespace SmartConsole
         }
         public static bool PingIt(string server)
         {
-            Ping ping = new Ping();
-
-            try
+            using (Ping ping = new Ping())
             {
-                // Waits at most 100 ms. Errors such as an unresolvable host count as unreachable.
-                if (ping.Send(server, 100).Status == IPStatus.Success)
-                    return true;
-            }
-            catch
-            {
+                try
+                {
+                    // Waits at most 100 ms. Errors such as an unresolvable host count as unreachable.
+                    if (ping.Send(server, 100).Status == IPStatus.Success)
+                        return true;
+                }
+                catch
+                {
+                }
             }
 
             return false;
