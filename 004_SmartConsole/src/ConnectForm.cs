@@ -257,7 +257,8 @@ namespace SmartConsole
             Application.DoEvents();
             System.Threading.Thread.Sleep(100);
 
-            string[] Parts = ALNORIOComm.ReadRegistryIPKey("LASTIP").Split('.');
+            // A typed address shows as typed (saved below); a device name shows the one stored on connecting.
+            string[] Parts = (IPaddress.Split('.').Length == 4 ? IPaddress : ALNORIOComm.ReadRegistryIPKey("LASTIP")).Split('.');
             try
             {
                 IPTextBox1.Text = Parts[0];
