@@ -346,7 +346,7 @@ namespace SmartConsole
             {
                 ConnectUp(IPTextBox1.Text + "." + IPTextBox2.Text + "." + IPTextBox3.Text + "." + IPTextBox4.Text);
             }
-            smartConsoleButtonStatus(true);
+            smartConsoleButtonStatus(connectionOK);
         }
 
         public void disconnectIfConnected(bool callConnectButtonClick)
