@@ -374,9 +374,8 @@ namespace SmartConsole
             int localCounter = 0;
             while (localCounter < 20)
             {
-                if (ALNORIOComm.PingIt(ALNORIOComm.ReadRegistryIPKey("LASTIP")))
+                if (ALNORIOComm.PingIt(ALNORIOComm.ReadRegistryIPKey("LASTIP")) && OpenFileSocket1031())
                 {
-                    OpenFileSocket1031();
                     byte RCMError;
                     if (ReadRCMBlock(out RCMError))
                     {
