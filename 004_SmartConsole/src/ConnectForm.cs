@@ -88,9 +88,12 @@ namespace SmartConsole
             }
             HeartbeatPace++;
 
-            if (keypush != '\0')
+            // Taken and cleared together, so a key the reader thread sets meanwhile waits for the next beat.
+            char key;
+            lock (this) { key = keypush; keypush = '\0'; }
+            if (key != '\0')
             {
-                switch (keypush)
+                switch (key)
                 {
                 case 'P':
                     smartConsoleObject.buttonStopL.FlatStyle = FlatStyle.Standard;
@@ -193,7 +196,6 @@ namespace SmartConsole
 
                     break;
                 }
-                keypush = '\0';
             }
             if (TriggerClose)
             {
@@ -608,7 +610,7 @@ namespace SmartConsole
                                     if ((char)theCommand == 'b')
                                     {
                                         // Keypad update received. Process it
-                                        keypush = CArray(theBuffer)[0][0];
+                                        lock (this) { keypush = CArray(theBuffer)[0][0]; }
                                     }
                                     else
                                     {
