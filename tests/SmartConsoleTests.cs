@@ -327,7 +327,7 @@ namespace Tests
         [Fact]
         public void RenamingAMachineThatRepliesLateKeepsTheNewName()
         {
-            var slow = new TcpListener(System.Net.IPAddress.Parse(StubIp(9)), 1028);   // accepts, never answers
+            var slow = new TcpListener(System.Net.IPAddress.Parse(StubIp(9)), 1028);   // takes the connection, never replies
             slow.Start();
             try
             {
