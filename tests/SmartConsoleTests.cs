@@ -310,5 +310,38 @@ namespace Tests
                 NCtoGraphic.LastGraphic = null;
             }
         }
+
+        // Remembered machines: deleting the last one, renaming one whose controller is slow to reply.
+
+        [Fact]
+        public void DeletingTheOnlyMachineLeavesNoneSaved()
+        {
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("SOFTWARE\\ALNORIO", false);
+            ALNORIOComm.BuildLast10();
+            ALNORIOComm.AddToLast10("ALNORIO-B1", "Router B");
+            Dialog(IsMessageBox, f => Press(f, "Yes"), () => Menu("(ALNORIO-B1)").DropDownItems[2].PerformClick());
+            ALNORIOComm.BuildLast10();
+            Assert.Equal(0, ALNORIOComm.L10Count);
+        }
+
+        [Fact]
+        public void RenamingAMachineThatRepliesLateKeepsTheNewName()
+        {
+            var slow = new TcpListener(System.Net.IPAddress.Parse(StubIp(9)), 1028);   // takes the connection, never replies
+            slow.Start();
+            try
+            {
+                ALNORIOComm.AddToLast10(StubIp(9), "Router 9");
+                Dialog(f => f is RenameMachine, f => { Get<TextBox>(f, "textBox1").Text = "Router 10"; Click(f, "buttonOK_Click"); },
+                    () => Menu("(" + StubIp(9) + ")").DropDownItems[1].PerformClick());
+                ALNORIOComm.BuildLast10();
+                Assert.Equal("Router 10", ALNORIOComm.GetEasyName(StubIp(9)));
+            }
+            finally
+            {
+                slow.Stop();
+                ALNORIOComm.DeleteFromLast10(StubIp(9));
+            }
+        }
     }
 }

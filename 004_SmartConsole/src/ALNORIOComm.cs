@@ -46,8 +46,8 @@ namespace SmartConsole
             int n = 0;
             string values = ReadRegistryIPKey("LAST10");
             // "Bad" is the fallback returned when the value is missing or the registry read fails.
-            // It is treated as an empty list.
-            if (values == "Bad")
+            // It is treated as an empty list, as is the empty value an emptied list saves.
+            if (values == "Bad" || values == "")
             {
                 L10Count = 0;
                 return;
@@ -106,9 +106,8 @@ namespace SmartConsole
         }
         public static string GetEasyName(string DeviceName)
         {
-            // Scans all ten slots, not just L10Count, so a stale slot left behind by a delete can
-            // still match.
-            for (int n = 0; n < 10; n++)
+            // Scans only the used slots, so a stale slot left behind by a delete does not match.
+            for (int n = 0; n < L10Count && n < 10; n++)
                 if (L10[n].DeviceName == DeviceName)
                 {
                     return L10[n].EasyName;
@@ -120,9 +119,8 @@ namespace SmartConsole
             int n;
             string values;
             n = 0;
-            // Slot 0 is always written, even when L10Count is 0, so an empty list saves a single
-            // '~' pair.
-            values = L10[n].DeviceName + "~" + L10[n].EasyName;
+            // An empty list saves an empty value.
+            values = L10Count > 0 ? L10[n].DeviceName + "~" + L10[n].EasyName : "";
             n++;
             for (; n < L10Count; n++)
             {
@@ -135,13 +133,14 @@ namespace SmartConsole
         {
             try
             {
-                RegistryKey key = Registry.CurrentUser;
                 // CreateSubKey opens the key, creating it if absent, so a first run reads the
                 // default instead of failing.
-                key = key.CreateSubKey("SOFTWARE\\ALNORIO");
-                // Value names are upper-cased, so lookups ignore the caller's casing. It must
-                // match WriteRegistryIPKey.
-                return ((string)key.GetValue(KeyName.ToUpper(), "Bad")); 
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\ALNORIO"))
+                {
+                    // Value names are upper-cased, so lookups ignore the caller's casing. It must
+                    // match WriteRegistryIPKey.
+                    return ((string)key.GetValue(KeyName.ToUpper(), "Bad")); 
+                }
             }
             catch
             {
@@ -221,27 +220,35 @@ namespace SmartConsole
         {
             if (NeedOpen)
             {
-                // Uses the two-argument overload, so the read timeout is 100 ms. Exceptions are
-                // not caught here.
+                // Uses the two-argument overload, so the read timeout is 100 ms.
                 if (!OpenFileSocket(server,port))
                     return null;
             }
 
-            streamWriter.WriteLine(Command);
+            try
+            {
+                streamWriter.WriteLine(Command);
 
-            string value = "OK";
-            // With retvalue false, "OK" is returned without reading anything from the controller.
-            if (retvalue) value = streamReader.ReadLine();
-            if (NeedOpen) CloseSocket();
-            return value;
+                string value = "OK";
+                // With retvalue false, "OK" is returned without reading anything from the controller.
+                if (retvalue) value = streamReader.ReadLine();
+                if (NeedOpen) CloseSocket();
+                return value;
+            }
+            catch
+            {
+                // A failed write or read, such as a reply slower than the timeout, returns null as a
+                // failed open does, and closes a socket opened here.
+                if (NeedOpen) CloseSocket();
+                return null;
+            }
         }
         public static void WriteRegistryIPKey(string KeyName, string Value)
         {
             try
             {
-                RegistryKey key = Registry.CurrentUser;
-                key = key.CreateSubKey("SOFTWARE\\ALNORIO");
-                key.SetValue(KeyName.ToUpper(), Value);
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\ALNORIO"))
+                    key.SetValue(KeyName.ToUpper(), Value);
             }
             catch (Exception e)
             {
@@ -351,10 +358,10 @@ namespace SmartConsole
                 healthstreamWriter1028.Close();
                 health1028.Close();
 
-                // Parsing follows the current culture. A reply that is not numeric throws and ends
-                // up in the error 3 handler, which returns 0.
-                ALNORIOVersion = Convert.ToDouble(value);
-                return Convert.ToDouble(value);
+                // The reply has a dot for its decimal point whatever the PC's culture. A reply that is
+                // not numeric throws and ends up in the error 3 handler, which returns 0.
+                ALNORIOVersion = Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture);
+                return Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture);
             }
             catch (ArgumentNullException)
             {
@@ -393,7 +400,7 @@ namespace SmartConsole
             if (NewName != L10[PassI].EasyName)
             {
                 // "R~name" is sent on port 1028 to the device name used as the host. The reply is
-                // read but not checked.
+                // read but not checked, and the new name is saved even when none comes.
                 SendALNORIOData("R~" + NewName, L10[PassI].DeviceName, 1028, true, true);
 
                 L10[PassI].EasyName = NewName;
@@ -413,16 +420,17 @@ namespace SmartConsole
         }
         public static bool PingIt(string server)
         {
-            Ping ping = new Ping();
-
-            try
+            using (Ping ping = new Ping())
             {
-                // Waits at most 100 ms. Errors such as an unresolvable host count as unreachable.
-                if (ping.Send(server, 100).Status == IPStatus.Success)
-                    return true;
-            }
-            catch
-            {
+                try
+                {
+                    // Waits at most 100 ms. Errors such as an unresolvable host count as unreachable.
+                    if (ping.Send(server, 100).Status == IPStatus.Success)
+                        return true;
+                }
+                catch
+                {
+                }
             }
 
             return false;
@@ -436,7 +444,7 @@ namespace SmartConsole
                     if (File.Exists("ALNORIO Update\\ALNORIO_CE.exe"))
                     {
                         string[] test1 = FileVersionInfo.GetVersionInfo("ALNORIO Update\\ALNORIO_CE.exe").FileVersion.Split('.');
-                        double vuf = Convert.ToDouble(test1[0] + "." + test1[1] + test1[2] + test1[3]);
+                        double vuf = Convert.ToDouble(test1[0] + "." + test1[1] + test1[2] + test1[3], System.Globalization.CultureInfo.InvariantCulture);
                         // The non-short-circuit | evaluates both sides. Doit forces the dialog
                         // even when the update is not newer.
                         if (vuf > vd | Doit)

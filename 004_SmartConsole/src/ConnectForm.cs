@@ -88,9 +88,12 @@ namespace SmartConsole
             }
             HeartbeatPace++;
 
-            if (keypush != '\0')
+            // Taken and cleared together, so a key the reader thread sets meanwhile waits for the next beat.
+            char key;
+            lock (this) { key = keypush; keypush = '\0'; }
+            if (key != '\0')
             {
-                switch (keypush)
+                switch (key)
                 {
                 case 'P':
                     smartConsoleObject.buttonStopL.FlatStyle = FlatStyle.Standard;
@@ -193,7 +196,6 @@ namespace SmartConsole
 
                     break;
                 }
-                keypush = '\0';
             }
             if (TriggerClose)
             {
@@ -257,7 +259,8 @@ namespace SmartConsole
             Application.DoEvents();
             System.Threading.Thread.Sleep(100);
 
-            string[] Parts = ALNORIOComm.ReadRegistryIPKey("LASTIP").Split('.');
+            // A typed address shows as typed (saved below); a device name shows the one stored on connecting.
+            string[] Parts = (IPaddress.Split('.').Length == 4 ? IPaddress : ALNORIOComm.ReadRegistryIPKey("LASTIP")).Split('.');
             try
             {
                 IPTextBox1.Text = Parts[0];
@@ -345,7 +348,7 @@ namespace SmartConsole
             {
                 ConnectUp(IPTextBox1.Text + "." + IPTextBox2.Text + "." + IPTextBox3.Text + "." + IPTextBox4.Text);
             }
-            smartConsoleButtonStatus(true);
+            smartConsoleButtonStatus(connectionOK);
         }
 
         public void disconnectIfConnected(bool callConnectButtonClick)
@@ -373,9 +376,8 @@ namespace SmartConsole
             int localCounter = 0;
             while (localCounter < 20)
             {
-                if (ALNORIOComm.PingIt(ALNORIOComm.ReadRegistryIPKey("LASTIP")))
+                if (ALNORIOComm.PingIt(ALNORIOComm.ReadRegistryIPKey("LASTIP")) && OpenFileSocket1031())
                 {
-                    OpenFileSocket1031();
                     byte RCMError;
                     if (ReadRCMBlock(out RCMError))
                     {
@@ -608,7 +610,7 @@ namespace SmartConsole
                                     if ((char)theCommand == 'b')
                                     {
                                         // Keypad update received. Process it
-                                        keypush = CArray(theBuffer)[0][0];
+                                        lock (this) { keypush = CArray(theBuffer)[0][0]; }
                                     }
                                     else
                                     {
