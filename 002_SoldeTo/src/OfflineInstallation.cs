@@ -63,7 +63,8 @@ namespace SoldeTo
 				return;
 			}
 
-			if (String.IsNullOrEmpty(textBoxSystemCode.Text))
+			// The system code is six characters; a shorter one is asked for again.
+			if (textBoxSystemCode.Text.Length < 6)
 			{
 				MessageBox.Show("Please enter system code from offline computer before proceeding");
 				return;
@@ -177,6 +178,8 @@ namespace SoldeTo
 					Application.DoEvents();
 				}
 			}
+			// Every request is answered, so Continue works again even when the final app was refused or failed.
+			appManager.offlineInstallation = false;
 		}
 
 		private void backgroundWorkerFileDownload_DoWork(object sender, DoWorkEventArgs e)
@@ -191,12 +194,12 @@ namespace SoldeTo
 				return;
 			}
 			FileStream fStream = File.OpenWrite(appManager.sComm.directory + appManager.sComm.fileName);
-			// Stops only when the bytes read exactly equal fileSize. A -1 from
-			// receiveFileFromServer is the only other way out.
+			// Stops only when the bytes read exactly equal fileSize. A -1 (read error) or 0 (link
+			// closed) from receiveFileFromServer is the only other way out.
 			while (appManager.sComm.totalBytesRead != appManager.sComm.fileSize)
 			{
 				returnVal = appManager.sComm.receiveFileFromServer(ref fStream);
-				if (returnVal == -1)
+				if (returnVal <= 0)
 				{
 					fStream.Close();
 					downloadComplete = false;
@@ -232,6 +235,7 @@ namespace SoldeTo
 				{
 					File.Delete(appManager.sComm.directory + appManager.sComm.fileName);
 				}
+				startNextDownload = true;						// Let the downloads continue
 				return;
 			}
 
