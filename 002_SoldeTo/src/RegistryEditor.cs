@@ -85,9 +85,8 @@ namespace SoldeTo
             string[] Last10Array = Last10.Split('~');
 
             // Entries are stored as alternating device and friendly names, so each pass consumes
-            // two array items. A stored string with an odd number of items, such as "A~B~C", makes
-            // the second read run past the end of the array.
-            while(Last10Index < Last10Array.Length && L10Index < 10)
+            // two array items. A last item without its pair, as in "A~B~C", is skipped.
+            while(Last10Index + 1 < Last10Array.Length && L10Index < 10)
                 {
                 L10[L10Index].DeviceName = Last10Array[Last10Index];
                 Last10Index += 1;
@@ -117,8 +116,14 @@ namespace SoldeTo
                 k += 1;
                 }
 
-            // When all ten slots are full and the name is new, nothing is added, but the list is
-            // still saved unchanged.
+            // When all ten slots are full and the name is new, the oldest entry (slot 0) is dropped
+            // to make room at the end.
+            if(k == 10)
+                {
+                Array.Copy(L10, 1, L10, 0, 9);
+                k = 9;
+                }
+
             if(k < 10)
                 {
                 L10[k].DeviceName = DName;
@@ -159,9 +164,8 @@ namespace SoldeTo
 
             int k = 0;
 
-            // Slot 0 is always written, even when L10Count is zero, so an empty list saves
-            // whatever slot 0 holds, which may be a bare "~".
-            string Last10 = L10[k].DeviceName + "~" + L10[k].EasyName;
+            // An empty list is saved as "Bad", the marker BuildLast10 reads as no entries.
+            string Last10 = L10Count > 0 ? L10[k].DeviceName + "~" + L10[k].EasyName : "Bad";
             k += 1;
             while(k < L10Count)
                 {
@@ -177,9 +181,8 @@ namespace SoldeTo
         public string GetEasyName(string DeviceName)
             {
             int k = 0;
-            // All ten slots are scanned, not just L10Count, so a stale entry past the count can
-            // still match.
-            while(k < 10)
+            // Only the live entries are scanned; slots past L10Count may hold stale data.
+            while(k < L10Count)
                 {    
                 if(L10[k].DeviceName == DeviceName)
                     {
