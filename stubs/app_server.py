@@ -9,8 +9,9 @@ One line a request, many requests a link, many links at once:
   [multipleDownload ]install <App> <code> <system code> <version> <country>
       -> Denied~<why>, or Accepted~<file name>~<size>~<activation key>; after the client's
          "Ready" line, the zip's bytes (the same zips as apps_site.py, newest version).
-  Register Code <App> <code>            -> Registered: only the tests send it; no code is known
-                                           otherwise, so a real install request is refused.
+  Register Code <App> <code> [Cut]      -> Registered: only the tests send it; no code is known
+                                           otherwise, so a real install request is refused. With Cut,
+                                           that install is accepted but the link drops at "Ready".
 """
 import argparse, hashlib, os, socketserver, sys, threading
 
@@ -18,6 +19,7 @@ sys.path.insert(0, os.path.dirname(os.path.abspath(__file__)))
 import apps_site  # noqa: E402
 
 codes = set()
+cuts = set()
 lock = threading.Lock()
 
 
@@ -30,12 +32,13 @@ def install(words):
         return "Denied~Unknown app " + app_ns, None
     with lock:
         known = (app_ns, code) in codes
+        cut = (app_ns, code) in cuts
     if apps_site.APPS[app] and not known:
         return "Denied~The access code is not valid for " + app, None
     version = apps_site.VERSIONS[-1]
     data = apps_site.app_zip(app, version)
     key = hashlib.sha1(("%s~%s~%s" % (app_ns, code, system)).encode()).hexdigest()[:16].upper()
-    return "Accepted~%s_%s.zip~%d~%s" % (app_ns, version, len(data), key), data
+    return "Accepted~%s_%s.zip~%d~%s" % (app_ns, version, len(data), key), b"" if cut else data
 
 
 class Handler(socketserver.StreamRequestHandler):
@@ -45,6 +48,8 @@ class Handler(socketserver.StreamRequestHandler):
             line = raw.decode("utf-8", "replace").strip()
             words = line.split()
             if pending is not None and line == "Ready":
+                if not pending:
+                    return
                 self.wfile.write(pending)
                 pending = None
                 continue
@@ -59,9 +64,11 @@ class Handler(socketserver.StreamRequestHandler):
                 reply = "false" if app and not apps_site.APPS[app] else "true"
             elif line.startswith("Check Tech Access"):
                 reply = "false"
-            elif words[:2] == ["Register", "Code"] and len(words) == 4:
+            elif words[:2] == ["Register", "Code"] and (len(words) == 4 or words[4:] == ["Cut"]):
                 with lock:
                     codes.add((words[2], words[3]))
+                    if len(words) == 5:
+                        cuts.add((words[2], words[3]))
                 reply = "Registered"
             elif words[:1] == ["install"] or words[:2] == ["multipleDownload", "install"]:
                 reply, pending = install(words[-6:] if words[0] == "multipleDownload" else words)

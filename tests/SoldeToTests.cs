@@ -307,6 +307,92 @@ namespace Tests
             oi.Close();
         }
 
+        // Offline installation's and the remembered machines' failure paths.
+
+        // The offline installation up to Continue: steps confirmed, the system code typed, a folder
+        // picked and the one app ticked with its code.
+        OfflineInstallation Offline(string systemCode, string app, string code)
+        {
+            var oi = new OfflineInstallation(window.appManager);
+            oi.Show();
+            Get<CheckBox>(oi, "checkBoxConfirmStep1").Checked = true;
+            Get<TextBox>(oi, "textBoxSystemCode").Text = systemCode;
+            Get<CheckBox>(oi, "checkBoxConfirmStep3").Checked = true;
+            var browser = Get<FolderBrowserDialog>(oi, "folderBrowserDialog");
+            browser.SelectedPath = Directory.CreateDirectory(Path.Combine(layout, "offline")).FullName;
+            OnForm(f => f == Get<Form>(browser, "form"), f => f.DialogResult = DialogResult.OK);
+            OnForm(f => f is FormAppSelect, f =>
+            {
+                var row = Get<DataGridView>(f, "dataGridViewApps").Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == app);
+                row.Cells[0].Value = true;
+                row.Cells[2].Value = code;
+                Click(f, "buttonOK_Click");
+            });
+            return oi;
+        }
+
+        [Fact]
+        public void OfflineInstallationAsksForTheWholeSystemCodeAndContinuesAfterARefusal()
+        {
+            Start();
+            var oi = Offline("ABC", "Tools Manager", "T-unknown");
+            Assert.Contains(Messages(() => Click(oi, "buttonContinue_Click")), m => m.Contains("Please enter system code"));
+
+            Get<TextBox>(oi, "textBoxSystemCode").Text = window.appManager.systemCode();
+            Assert.Contains(Messages(() => Click(oi, "buttonContinue_Click")), m => m.Contains("The access code is not valid for Tools Manager"));
+            Assert.False(window.appManager.offlineInstallation);
+            oi.Close();
+        }
+
+        [Fact]
+        public void OfflineInstallationGoesOnAfterAFailedDownload()
+        {
+            Start();
+            string code = "Z-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Assert.Equal("Registered", Server("Register Code ZoneManager " + code + " Cut"));
+            var oi = Offline(window.appManager.systemCode(), "Zone Manager", code);
+            // A wait that never ends is let go after ten seconds, and counted.
+            bool stuck = false;
+            var watchdog = new Timer { Interval = 10000 };
+            watchdog.Tick += delegate
+            {
+                watchdog.Stop();
+                stuck = true;
+                typeof(OfflineInstallation).GetField("startNextDownload", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(oi, true);
+            };
+            watchdog.Start();
+            Messages(() => Click(oi, "buttonContinue_Click"));
+            watchdog.Dispose();
+            Assert.False(stuck);
+            Assert.Contains("Download Failed", oi.statusBox.Text);
+            Assert.False(window.appManager.offlineInstallation);
+            oi.Close();
+        }
+
+        [Fact]
+        public void RememberedMachinesLoadWithATildeNameAndStayEmptyAfterTheLastDelete()
+        {
+            var key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\ALNORIO");
+            object last10 = key.GetValue("LAST10");
+            try
+            {
+                var registry = new RegistryEditor();
+                registry.AddToLast10(StubIp(2), "Shop~Router");
+                using (var os = new OSUtility(null))
+                {
+                    Assert.Contains(StubIp(2), Get<ComboBox>(os, "comboBoxMachine").Items.Cast<string>());
+                }
+
+                registry.DeleteFromLast10(StubIp(2));
+                registry.BuildLast10();
+                Assert.Equal(0, registry.L10Count);
+            }
+            finally
+            {
+                if (last10 != null) key.SetValue("LAST10", last10); else key.DeleteValue("LAST10", false);
+            }
+        }
+
         [Fact]
         public void UtilitiesMenuOpensTheOSUtilityAndStartsTheSiblings()
         {
