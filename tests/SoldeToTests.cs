@@ -336,8 +336,10 @@ namespace Tests
         {
             Start();
             var oi = Offline("ABC", "Tools Manager", "T-unknown");
+            // Three characters are no system code: asked for again, before any folder or app.
             Assert.Contains(Messages(() => Click(oi, "buttonContinue_Click")), m => m.Contains("Please enter system code"));
 
+            // The only, so final, app refused: Continue is free again.
             Get<TextBox>(oi, "textBoxSystemCode").Text = window.appManager.systemCode();
             Assert.Contains(Messages(() => Click(oi, "buttonContinue_Click")), m => m.Contains("The access code is not valid for Tools Manager"));
             Assert.False(window.appManager.offlineInstallation);
@@ -349,6 +351,7 @@ namespace Tests
         {
             Start();
             string code = "Z-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            // The stand-in accepts this code, then drops the link instead of sending the zip.
             Assert.Equal("Registered", Server("Register Code ZoneManager " + code + " Cut"));
             var oi = Offline(window.appManager.systemCode(), "Zone Manager", code);
             // A wait that never ends is let go after ten seconds, and counted.
@@ -376,6 +379,7 @@ namespace Tests
             object last10 = key.GetValue("LAST10");
             try
             {
+                // A name holding the list's '~' separator: the OS Utility still opens with the machine.
                 var registry = new RegistryEditor();
                 registry.AddToLast10(StubIp(2), "Shop~Router");
                 using (var os = new OSUtility(null))
@@ -383,6 +387,7 @@ namespace Tests
                     Assert.Contains(StubIp(2), Get<ComboBox>(os, "comboBoxMachine").Items.Cast<string>());
                 }
 
+                // Deleting the only machine leaves an empty list behind.
                 registry.DeleteFromLast10(StubIp(2));
                 registry.BuildLast10();
                 Assert.Equal(0, registry.L10Count);
