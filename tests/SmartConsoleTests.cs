@@ -311,14 +311,16 @@ namespace Tests
             }
         }
 
-        // Remembered machines: deleting the last one, renaming one whose controller is slow to reply.
+        // Remembered machines: a '~' in a name, deleting the last one, renaming one whose controller is slow to reply.
 
         [Fact]
         public void DeletingTheOnlyMachineLeavesNoneSaved()
         {
             Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("SOFTWARE\\ALNORIO", false);
             ALNORIOComm.BuildLast10();
-            ALNORIOComm.AddToLast10("ALNORIO-B1", "Router B");
+            ALNORIOComm.AddToLast10("ALNORIO-B1", "Router~B");     // a name holding the list's '~' still loads
+            ALNORIOComm.BuildLast10();
+            Assert.Equal("Router", ALNORIOComm.GetEasyName("ALNORIO-B1"));
             Dialog(IsMessageBox, f => Press(f, "Yes"), () => Menu("(ALNORIO-B1)").DropDownItems[2].PerformClick());
             ALNORIOComm.BuildLast10();
             Assert.Equal(0, ALNORIOComm.L10Count);

@@ -164,8 +164,8 @@ namespace SoldeTo
 
             int k = 0;
 
-            // An empty list is saved as "Bad", the marker BuildLast10 reads as no entries.
-            string Last10 = L10Count > 0 ? L10[k].DeviceName + "~" + L10[k].EasyName : "Bad";
+            // An empty list saves an empty value, which BuildLast10 reads as no entries.
+            string Last10 = L10Count > 0 ? L10[k].DeviceName + "~" + L10[k].EasyName : "";
             k += 1;
             while(k < L10Count)
                 {

@@ -46,8 +46,8 @@ namespace SmartConsole
             int n = 0;
             string values = ReadRegistryIPKey("LAST10");
             // "Bad" is the fallback returned when the value is missing or the registry read fails.
-            // It is treated as an empty list, as is the empty value an emptied list saves.
-            if (values == "Bad" || values == "")
+            // It is treated as an empty list.
+            if (values == "Bad")
             {
                 L10Count = 0;
                 return;
@@ -55,9 +55,9 @@ namespace SmartConsole
 
             int i;
             // Stored values alternate device name and easy name, joined by '~'. Each pass uses two
-            // entries, and at most ten pairs are loaded. With an odd number of entries, k[n] after
-            // the inner n++ goes past the end and throws.
-            for (i = 0; n < values.Split('~').Length && i < 10; n++, i++)
+            // entries, and at most ten pairs are loaded. A last entry without its pair, as in "A~B~C",
+            // is skipped, and so is the single empty entry an emptied list saves.
+            for (i = 0; n + 1 < values.Split('~').Length && i < 10; n++, i++)
             {
                 string[] k = values.Split('~');
                 L10[i].DeviceName = k[n];
@@ -79,8 +79,13 @@ namespace SmartConsole
                     SaveEasyNames();
                     return;
                 }
-            // When all ten slots are full, a new device is not stored, but the list is still
-            // saved.
+            // When all ten slots are full, the oldest entry (slot 0) is dropped to make room at the
+            // end.
+            if (n == 10)
+            {
+                Array.Copy(L10, 1, L10, 0, 9);
+                n = 9;
+            }
             if (n < 10)
             {
                 L10[n].DeviceName = DName;
