@@ -476,7 +476,7 @@ namespace SoldeTo
             HttpWebRequest request = null;
             HttpWebResponse response = null;
             CredentialCache cache;
-            NetworkCredential nCache = new NetworkCredential("YOUR_USERNAME", "YOUR_PASSWORD");
+            NetworkCredential nCache = new NetworkCredential(Properties.Settings.Default.InstallersUser, Properties.Settings.Default.InstallersPassword);
 
             cache = new CredentialCache();
 

@@ -12,5 +12,23 @@ namespace SoldeTo.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("YOUR_USERNAME")]
+        public string InstallersUser {
+            get {
+                return ((string)(this["InstallersUser"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("YOUR_PASSWORD")]
+        public string InstallersPassword {
+            get {
+                return ((string)(this["InstallersPassword"]));
+            }
+        }
     }
 }
