@@ -205,6 +205,27 @@ namespace Tests
             Assert.True(WaitFor(() => Application.OpenForms.OfType<Simulation>().Single().GoBlink));
         }
 
+        // The console client on port 1040.
+        [Fact]
+        public void AClientThatCannotListenOn1040SaysSoOnceAndEnds()
+        {
+            var second = new ConsoleClient();   // the main window's client listens on 1040 already
+            second.Receive.IsBackground = true;
+            var shown = Messages(() => WaitFor(() => !second.Receive.IsAlive));
+            Assert.Equal(new[] { ": could not start listener 1040" }, shown);
+            Assert.False(ConsoleClient.RemoteConsoleConnectionOK);
+        }
+
+        [Fact]
+        public void TheFileFieldIsReadWhileTheReceiveThreadLogs()
+        {
+            var client = Get<ConsoleClient>(sc, "consoleClient");
+            var receive = System.Threading.Tasks.Task.Run(() => { for (int i = 0; i < 300; i++) client.DebugWrite("File Field = " + i); });
+            while (!receive.IsCompleted)
+                client.GetFileField();
+            receive.Wait();
+        }
+
         [Fact]
         public void RememberedMachinesConnectRenameDeleteAndAnotherIP()
         {

@@ -18,7 +18,7 @@ namespace SmartConsole
         public bool Alive = true;
         private FileInfo SFD;
         private string FileF = "Hi";    // Anything but null
-        private Queue fileq = new Queue();
+        private Queue fileq = Queue.Synchronized(new Queue());
         public static bool RemoteConsoleConnectionOK = false;
         public string FileName;
 
@@ -32,16 +32,20 @@ namespace SmartConsole
                 File.Delete("ConsoleClient.txt");
             }
             SFD = new FileInfo("ConsoleClient.txt");
-            Thread.CurrentThread.Priority = ThreadPriority.Lowest;
             Receive = new Thread(RunConsoleClient);
+            Receive.Priority = ThreadPriority.Lowest;
             Receive.Start();
         }
 
         public void DebugWrite(String message)
         {
-            StreamWriter W = SFD.AppendText();
-            W.WriteLine(message);
-            W.Close();
+            // The UI thread and the receive thread both log; one at a time opens the file.
+            lock (SFD)
+            {
+                StreamWriter W = SFD.AppendText();
+                W.WriteLine(message);
+                W.Close();
+            }
         }
 
         public void Start()
@@ -66,6 +70,8 @@ namespace SmartConsole
             catch
             {
                 MessageBox.Show("could not start listener 1040");
+                // Without a listener there is no connection to wait for: the receive thread ends.
+                Alive = false;
             }
         }
 
@@ -85,6 +91,8 @@ namespace SmartConsole
             {
                 RemoteConsoleConnectionOK = false;
                 Start();
+                if (!Alive)
+                    break;
                 try
                 {
                     RemoteConsoleConnectionOK = true;
@@ -105,6 +113,10 @@ namespace SmartConsole
                     }
                 }
                 catch { }
+                // The controller closed the connection: release it before listening again.
+                streamWriter.Close();
+                streamReader.Close();
+                socket.Close();
             }
         }
     }
