@@ -15,7 +15,8 @@ Port 1031 (console link, the Smart Console): sends one SOH..EOT block, then pack
   edit the entry row, N enters it, S runs the loaded NC program, P stops, H homes, F reloads the file.
   It connects back to the PC's port 1040 (at the address the link came from) and sends the loaded file's name.
 Port 1033 (simulation data): I -> units~origin~6 origins (x~y~z)~table width~length~Z travel~...~waste board,
-  P -> count~10 fields a position, A -> changer type~index~x~y~z, N -> g~x~y~y2~y2~material~loaded file.
+  P -> count~10 fields a position (a spindle on carriage 1, an air device on carriage 2),
+  A -> changer type~index~x~y~z, N -> g~x~y~y2~y2~material~loaded file (carriage 2 is 4 behind carriage 1).
 Its hdd1 share is a folder of files named literally "\\<ip>\hdd1\<name>" (as Mono sees the UNC path):
   ActivityLog.txt, which it appends to, and its NC program (stubs/Part.nc).
 """
@@ -99,12 +100,12 @@ class Controller:
         if line == "P":
             x, y, z = self.head()
             return "~".join(["2", "0", "0", "1", "1", "True", "Spindle", "0", "24000", str(z), "-3",
-                             "0", "8.25", "1", "-1", "False", "Air Device", "0", "0", "0", "0"])
+                             "0", "8.25", "2", "-1", "False", "Air Device", "0", "0", "0", "0"])
         if line == "A":
-            return "2~1~0~50~0"
+            return "2~1~0.0~50.0~0.0"
         if line == "N":
             x, y, z = self.head()
-            return "~".join(["1" if self.running else "0", str(x), str(y), str(y), str(y), "0.75",
+            return "~".join(["1" if self.running else "0", str(x), str(y), str(y + 4), str(y + 4), "0.75",
                              "\\Hard Disk1\\" + self.nc_name])
         return "ERROR"
 

@@ -226,6 +226,54 @@ namespace Tests
             receive.Wait();
         }
 
+        // The simulation's animator, positions and changer.
+        Simulation OpenSimulation()
+        {
+            Connect(StubIp(2));
+            Click(sc, "buttonSimulation_Click");
+            var sim = Application.OpenForms.OfType<Simulation>().Single();
+            Assert.True(WaitFor(() => sim.GoBlink && sim.Text == "\\\\" + StubIp(2) + "\\hdd1\\Part.nc"));
+            return sim;
+        }
+
+        [Fact]
+        public void TheAnimatorWaitsForALateFirstPaint()
+        {
+            Connect(StubIp(2));
+            Click(sc, "buttonSimulation_Click");
+            System.Threading.Thread.Sleep(300);   // the UI thread is busy: the first paint comes late
+            var sim = Application.OpenForms.OfType<Simulation>().Single();
+            Assert.True(WaitFor(() => sim.GoBlink));
+            Assert.True(WaitFor(() => sim.BlinkBeat));
+        }
+
+        [Fact]
+        public void APositionOnCarriage2OpensItsWindowWhereItIsDrawn()
+        {
+            var sim = OpenSimulation();
+            var p2 = Get<Simulation.POSITIONS[]>(sim, "ps")[1];
+            Assert.Equal(2, p2.c);
+            Assert.Equal(Color.SlateGray.ToArgb(), ((Bitmap)sim.pictureBox1.Image).GetPixel(p2.px, p2.py).ToArgb());
+            Cursor.Position = sim.pictureBox1.PointToScreen(new Point(p2.px, p2.py));
+            Call(sim, "pictureBox1_MouseDown", sim.pictureBox1, null);
+            var device = Application.OpenForms.OfType<Device>().Single();
+            Assert.Equal("Position P2", device.Text);
+            Assert.Equal("Carriage 2", device.label6.Text);
+            Call(sim, "pictureBox1_MouseUp", sim.pictureBox1, null);
+        }
+
+        [Fact]
+        public void TheChangerIsReadWithDotDecimalsInACommaCulture()
+        {
+            var sim = OpenSimulation();
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try { Call(sim, "GetATCData"); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+            var atc = Get<Simulation.ATC>(sim, "atc");
+            Assert.Equal(new[] { 0.0, 50.0, 0.0 }, new[] { atc.x, atc.y, atc.z });
+        }
+
         [Fact]
         public void RememberedMachinesConnectRenameDeleteAndAnotherIP()
         {

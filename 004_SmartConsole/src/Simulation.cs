@@ -95,9 +95,10 @@ namespace SmartConsole
 
 		public void Animator()
 		{
-			// The 200 ms head start gives Paint time to set GoBlink; if it is still false then,
-			// the loop never runs and the thread ends.
-			Thread.Sleep(200);
+			// The animator waits for the first successful paint to set GoBlink, however long it
+			// takes; closing the window aborts it.
+			while(!GoBlink)
+				Thread.Sleep(200);
 			while(GoBlink)
 			{
 				Thread.Sleep(100);
@@ -138,6 +139,7 @@ namespace SmartConsole
 			Font f = new Font("Arial", 8);
 			Point p = new Point(ScreenX(ox) + 6, ScreenY(oy));
 			bg.DrawString("G" + (54 + o).ToString("0"), f, Brushes.Black, p);
+			f.Dispose();
 		}
 
 		private String Command1033(String Command)
@@ -365,10 +367,10 @@ namespace SmartConsole
 					Loadlabel = new Point(ScreenX(x + 3) + 2, ScreenY(y + ps[i].oy) - 6);
 				}
 				bg.FillEllipse(Brushes.SlateGray, r);
-				// The hit points are stored in screen pixels for pictureBox1_MouseDown, and they
-				// always use y, even for carriage 2.
+				// The hit points are stored in screen pixels for pictureBox1_MouseDown, at the
+				// position's own carriage.
 				ps[i].px = this.ScreenX(x + ps[i].ox);
-				ps[i].py = this.ScreenY(y + ps[i].oy);
+				ps[i].py = this.ScreenY((ps[i].c == 2 ? ys : y) + ps[i].oy);
 				zh[i] = ps[i].z;
 				zq[i] = ps[i].qualify;
 				string ts = ps[i].tool.ToString("0");
@@ -380,6 +382,7 @@ namespace SmartConsole
 			}
 			if(zf != null)
 				zf.DrawCarriage(0, 10 + (nz - 1) * 8.25, 0, nz, zh, zq, zs, zo, oz, matthick);
+			f.Dispose();
 		}
 
 		/// <summary>
@@ -436,9 +439,9 @@ namespace SmartConsole
 				// and 6 have a drawing in DrawATC.
 				atc.type = Convert.ToInt32(ss[0]);
 				atc.index = Convert.ToInt32(ss[1]);
-				atc.x = Convert.ToDouble(ss[2]);
-				atc.y = Convert.ToDouble(ss[3]);
-				atc.z = Convert.ToDouble(ss[4]);
+				atc.x = Convert.ToDouble(ss[2], GetGlobal());
+				atc.y = Convert.ToDouble(ss[3], GetGlobal());
+				atc.z = Convert.ToDouble(ss[4], GetGlobal());
 				switch(atc.type)
 				{
 					case 0:
@@ -485,11 +488,13 @@ namespace SmartConsole
 					ds = new Size(Width - 40, Height - 62);
 					pictureBox1.Size = ds;
 					bp = new Bitmap(ds.Width, ds.Height);
+					if(bg != null)
+						bg.Dispose();
 					bg = Graphics.FromImage(bp);
 
 					// DistanceConvervion is the unit factor for the Device labels; 1 is read as
 					// inches and 25 as millimeters.
-					DistanceConvervion = Convert.ToDouble(ss[0]);
+					DistanceConvervion = Convert.ToDouble(ss[0], GetGlobal());
 
 					switch((int) DistanceConvervion)
 					{
@@ -548,6 +553,8 @@ namespace SmartConsole
 					bg.FillRectangle(Brushes.Tan, tablearea);
 
 				// Put the wire display at the bottom
+					if(pictureBox1.Image != null)
+						pictureBox1.Image.Dispose();
 					pictureBox1.Image = bp;
 		
 					if(zf != null)
