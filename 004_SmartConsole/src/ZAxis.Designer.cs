@@ -31,17 +31,24 @@ namespace SmartConsole
             wb = WasteBoard;
             double realheight = zsize + 16;
             ZScale = pictureBox1.Height/realheight;
+            if(bp != null) {
+                bg.Dispose();
+                bp.Dispose();
+            }
             bp = new Bitmap(pictureBox1.Size.Width, pictureBox1.Size.Height);
             bg = Graphics.FromImage((Image)bp);
             OffsetY = pictureBox1.Height - (int)(ZScale*(zsize+2));
-            DoBackground(0, 0, 0);
+            // 20 is the carriage's own margin, so the picture keeps its width here.
+            DoBackground(20, 0, 0);
             pictureBox1.Image = bp;
         }
 
         private void DoBackground(int minx, double oz, double matthick) {
-            if(Math.Abs(minx) != 20) {
+            if(minx != 20) {
                 Width += -minx + 20;
                 pictureBox1.Width += -minx + 20;
+                bg.Dispose();
+                bp.Dispose();
                 bp = new Bitmap(pictureBox1.Size.Width, pictureBox1.Size.Height);
                 bg = Graphics.FromImage((Image)bp);
             }
@@ -63,6 +70,7 @@ namespace SmartConsole
             NCtoGraphic.GetZOutline(out cutzi, out cutzf);
             linepen.Color = Color.Red;
             bg.DrawRectangle(linepen, 20, ZScaleY(-zsize+wb+matthick+cutzf), pictureBox1.Width-40, (int)(ZScale*(cutzf-cutzi)));
+            linepen.Dispose();
 
 
         }
@@ -84,6 +92,8 @@ namespace SmartConsole
                 }
             }
             pictureBox1.Image = bp;
+            newFont.Dispose();
+            strFormat.Dispose();
         }
 
         /// <summary>
