@@ -263,6 +263,17 @@ namespace Tests
         }
 
         [Fact]
+        public void ClosingOneOfTwoSimulationsLeavesTheOtherRunning()
+        {
+            var first = OpenSimulation();
+            Click(sc, "buttonSimulation_Click");
+            var second = Application.OpenForms.OfType<Simulation>().Single(s => s != first);
+            Assert.True(WaitFor(() => second.GoBlink));
+            first.Close();
+            Assert.Empty(Messages(() => { Pump(1000); Assert.False(second.IsDisposed); second.Close(); }));
+        }
+
+        [Fact]
         public void TheChangerIsReadWithDotDecimalsInACommaCulture()
         {
             var sim = OpenSimulation();

@@ -11,8 +11,8 @@ namespace SmartConsole
 	public class Simulation : System.Windows.Forms.Form
 	{
 		private string IPAddress;
-		public static StreamWriter streamWriter;
-		public static StreamReader streamReader;
+		public StreamWriter streamWriter;
+		public StreamReader streamReader;
 		public bool GoBlink = false;
 		public ZAxis zf;
 		public Thread RunAnimation;
@@ -75,8 +75,7 @@ namespace SmartConsole
 
 			try
 			{
-				// The two streams are static, so every Simulation window shares the last
-				// connection that was opened.
+				// Each Simulation window has its own connection, which closes with it.
 				System.Net.Sockets.TcpClient socketForServer = new System.Net.Sockets.TcpClient(address, 1033);
 				System.Net.Sockets.NetworkStream networkStream = socketForServer.GetStream();
 				networkStream.ReadTimeout = 5 * 1000; // five seconds
