@@ -113,7 +113,7 @@ namespace SmartConsole
                     }
                 }
                 catch { }
-                // The controller closed the connection: release it before listening again.
+                // The connection has ended: release it before listening again.
                 streamWriter.Close();
                 streamReader.Close();
                 socket.Close();
