@@ -205,6 +205,86 @@ namespace Tests
             Assert.True(WaitFor(() => Application.OpenForms.OfType<Simulation>().Single().GoBlink));
         }
 
+        // The console client on port 1040.
+        [Fact]
+        public void AClientThatCannotListenOn1040SaysSoOnceAndEnds()
+        {
+            var second = new ConsoleClient();   // the main window's client listens on 1040 already
+            second.Receive.IsBackground = true;
+            var shown = Messages(() => WaitFor(() => !second.Receive.IsAlive));
+            Assert.Equal(new[] { ": could not start listener 1040" }, shown);
+            Assert.False(ConsoleClient.RemoteConsoleConnectionOK);
+        }
+
+        [Fact]
+        public void TheFileFieldIsReadWhileTheReceiveThreadLogs()
+        {
+            var client = Get<ConsoleClient>(sc, "consoleClient");
+            var receive = System.Threading.Tasks.Task.Run(() => { for (int i = 0; i < 300; i++) client.DebugWrite("File Field = " + i); });
+            while (!receive.IsCompleted)
+                client.GetFileField();
+            receive.Wait();
+        }
+
+        // The simulation's animator, positions and changer.
+        Simulation OpenSimulation()
+        {
+            Connect(StubIp(2));
+            Click(sc, "buttonSimulation_Click");
+            var sim = Application.OpenForms.OfType<Simulation>().Single();
+            Assert.True(WaitFor(() => sim.GoBlink && sim.Text == "\\\\" + StubIp(2) + "\\hdd1\\Part.nc"));
+            return sim;
+        }
+
+        [Fact]
+        public void TheAnimatorWaitsForALateFirstPaint()
+        {
+            Connect(StubIp(2));
+            Click(sc, "buttonSimulation_Click");
+            System.Threading.Thread.Sleep(300);   // the UI thread is busy: the first paint comes late
+            var sim = Application.OpenForms.OfType<Simulation>().Single();
+            Assert.True(WaitFor(() => sim.GoBlink));
+            Assert.True(WaitFor(() => sim.BlinkBeat));
+        }
+
+        [Fact]
+        public void APositionOnCarriage2OpensItsWindowWhereItIsDrawn()
+        {
+            var sim = OpenSimulation();
+            var p2 = Get<Simulation.POSITIONS[]>(sim, "ps")[1];
+            Assert.Equal(2, p2.c);
+            Assert.Equal(Color.SlateGray.ToArgb(), ((Bitmap)sim.pictureBox1.Image).GetPixel(p2.px, p2.py).ToArgb());
+            Cursor.Position = sim.pictureBox1.PointToScreen(new Point(p2.px, p2.py));
+            Call(sim, "pictureBox1_MouseDown", sim.pictureBox1, null);
+            var device = Application.OpenForms.OfType<Device>().Single();
+            Assert.Equal("Position P2", device.Text);
+            Assert.Equal("Carriage 2", device.label6.Text);
+            Call(sim, "pictureBox1_MouseUp", sim.pictureBox1, null);
+        }
+
+        [Fact]
+        public void ClosingOneOfTwoSimulationsLeavesTheOtherRunning()
+        {
+            var first = OpenSimulation();
+            Click(sc, "buttonSimulation_Click");
+            var second = Application.OpenForms.OfType<Simulation>().Single(s => s != first);
+            Assert.True(WaitFor(() => second.GoBlink));
+            first.Close();
+            Assert.Empty(Messages(() => { Pump(1000); Assert.False(second.IsDisposed); second.Close(); }));
+        }
+
+        [Fact]
+        public void TheChangerIsReadWithDotDecimalsInACommaCulture()
+        {
+            var sim = OpenSimulation();
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try { Call(sim, "GetATCData"); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+            var atc = Get<Simulation.ATC>(sim, "atc");
+            Assert.Equal(new[] { 0.0, 50.0, 0.0 }, new[] { atc.x, atc.y, atc.z });
+        }
+
         [Fact]
         public void RememberedMachinesConnectRenameDeleteAndAnotherIP()
         {
