@@ -223,7 +223,7 @@ namespace Tests
             var receive = System.Threading.Tasks.Task.Run(() => { for (int i = 0; i < 300; i++) client.DebugWrite("File Field = " + i); });
             while (!receive.IsCompleted)
                 client.GetFileField();
-            receive.Wait();
+            Assert.Null(receive.Exception);
         }
 
         // The simulation's animator, positions and changer.
