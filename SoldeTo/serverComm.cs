@@ -25,7 +25,7 @@ namespace SoldeTo
             // must be completely functional.
             try
                 {
-                client = new TcpClient("appserver.example", 8050);
+                client = new TcpClient(Constants.SERVERIP, Constants.NETPORT);
                 str = client.GetStream();
                 strRead = new StreamReader(str);
                 strWrite = new StreamWriter(str);
@@ -108,8 +108,7 @@ namespace SoldeTo
         public int receiveFileFromServer(ref System.IO.FileStream output)
             {
 
-            // Same size as Constants.FILECHUNK.
-            byte[] buffer = new byte[1024000];
+            byte[] buffer = new byte[Constants.FILECHUNK];
             int bytesRead = 0;
             
             try
