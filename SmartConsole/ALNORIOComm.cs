@@ -282,7 +282,7 @@ namespace SmartConsole
             try
             {
 
-                health1028 = (NetworkStream)client1028.GetStream();
+                health1028 = client1028.GetStream();
                 healthstreamWriter1028 = new StreamWriter(health1028);
                 healthstreamReader1028 = new StreamReader(health1028);
                 healthstreamWriter1028.AutoFlush = true;

@@ -600,14 +600,14 @@ namespace SmartConsole
                                     if (theBuffer.Count > 0)
                                     {
                                         string[] sa = CArray(theBuffer);
-                                        string zm = "Command " + ((char)theCommand).ToString();
+                                        string zm = "Command " + theCommand.ToString();
                                         foreach (string s in sa)
                                         {
                                             zm += "<" + s + ">";
                                         }
                                     }
 
-                                    if ((char)theCommand == 'b')
+                                    if (theCommand == 'b')
                                     {
                                         // Keypad update received. Process it
                                         lock (this) { keypush = CArray(theBuffer)[0][0]; }

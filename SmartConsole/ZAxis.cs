@@ -36,7 +36,7 @@ namespace SmartConsole
                 bp.Dispose();
             }
             bp = new Bitmap(pictureBox1.Size.Width, pictureBox1.Size.Height);
-            bg = Graphics.FromImage((Image)bp);
+            bg = Graphics.FromImage(bp);
             OffsetY = pictureBox1.Height - (int)(ZScale*(zsize+2));
             // 20 is the carriage's own margin, so the picture keeps its width here.
             DoBackground(20, 0, 0);
@@ -50,7 +50,7 @@ namespace SmartConsole
                 bg.Dispose();
                 bp.Dispose();
                 bp = new Bitmap(pictureBox1.Size.Width, pictureBox1.Size.Height);
-                bg = Graphics.FromImage((Image)bp);
+                bg = Graphics.FromImage(bp);
             }
            
             bg.FillRectangle(Brushes.White, 0, 0, pictureBox1.Width, pictureBox1.Height);

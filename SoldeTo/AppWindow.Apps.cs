@@ -207,7 +207,7 @@ namespace SoldeTo
 
         private void createAppIcon(Boolean installedApp, Boolean refresh)
         {
-            CustomTabPage tabName = new CustomTabPage();
+            CustomTabPage tabName;
             string[] apps;
             int counter = 0;
             int appIndex = 0;
@@ -217,7 +217,6 @@ namespace SoldeTo
 
             if (installedApp)
             {
-                apps = new string[appsInstalled.Length];
                 apps = appsInstalled;
                 tabName = this.installedAppsTab;
 
@@ -242,7 +241,6 @@ namespace SoldeTo
             }
             else
             {
-                apps = new string[appsAvailable.Length];
                 apps = appsAvailable;
                 tabName = this.availableAppsTab;
             }

@@ -249,8 +249,7 @@ namespace SoldeTo
 
         private void contextMenuStripUtilities_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
-            ToolStripItem currentItem;
-            currentItem = (ToolStripItem)e.ClickedItem;
+            ToolStripItem currentItem = e.ClickedItem;
 
             Console.WriteLine("Clicked this item: " + currentItem.Name);
             Console.WriteLine("App Path: " + Application.StartupPath);

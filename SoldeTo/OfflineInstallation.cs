@@ -326,12 +326,12 @@ namespace SoldeTo
 
 		private void pictureBoxExit_MouseEnter(object sender, EventArgs e)
 		{
-			pictureBoxExit.Image = ((System.Drawing.Image)(Properties.Resources.red_close_button));
+			pictureBoxExit.Image = Properties.Resources.red_close_button;
 		}
 
 		private void pictureBoxExit_MouseLeave(object sender, EventArgs e)
 		{
-			pictureBoxExit.Image = ((System.Drawing.Image)(Properties.Resources.grey_close_button));
+			pictureBoxExit.Image = Properties.Resources.grey_close_button;
 		}
 
 		private void pictureBoxExit_MouseUp(object sender, MouseEventArgs e)

@@ -222,9 +222,7 @@ namespace SoldeTo
                     var key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\ALNORIO");
         
                     // The default value is "Bad".
-                    string Last10 = ((string)(key.GetValue(KeyName.ToUpper(), "Bad")));
-         
-                    return Last10;
+                    return (string)key.GetValue(KeyName.ToUpper(), "Bad");
                  
                 }
             catch
