@@ -79,14 +79,14 @@ namespace AVS_Setup_Verify
         {
             // Each reply is split on '=' and element [1] is kept. A reply without '=' throws
             // IndexOutOfRangeException, which this method does not catch; VerifyCameraButton_Click does.
-            string tmp = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.RESOLUTION]).Split('=')[1];
-            string tmp1 = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.FRAMERATE]).Split('=')[1];
-            string tmp2 = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.EXPOSURE]).Split('=')[1];
+            string resolution = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.RESOLUTION]).Split('=')[1];
+            string frameRate = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.FRAMERATE]).Split('=')[1];
+            string exposure = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.EXPOSURE]).Split('=')[1];
             // Column 1 is the "Actual Value" column. Rows 0, 1 and 2 follow the order set in
             // populateInitialData, so they are resolution, frame rate and exposure.
-            cameraData[1, 0].Value = tmp;
-            cameraData[1, 1].Value = tmp1;
-            cameraData[1, 2].Value = tmp2;
+            cameraData[1, 0].Value = resolution;
+            cameraData[1, 1].Value = frameRate;
+            cameraData[1, 2].Value = exposure;
         }
 
         private void clearParameterTable()
@@ -117,14 +117,14 @@ namespace AVS_Setup_Verify
                 }
                 // This read-back runs even when ipSaved is false. In that case httpDigest can
                 // still be null, and the resulting exception is caught below without a message.
-                string tmp = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.RESOLUTION]).Split('=')[1];
-                string tmp1 = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.FRAMERATE]).Split('=')[1];
-                string tmp2 = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.EXPOSURE]).Split('=')[1];
+                string resolution = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.RESOLUTION]).Split('=')[1];
+                string frameRate = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.FRAMERATE]).Split('=')[1];
+                string exposure = httpDigest.GrabResponse(getParamUrl + cameraParameters[(int)cameraParams.EXPOSURE]).Split('=')[1];
                 // Contains is used rather than equality, so surrounding text in the reply, such as
                 // a trailing newline, still matches. Rotation and the viewer settings are not
                 // checked.
-                if (tmp.Contains(cameraValues[(int)cameraParams.RESOLUTION]) && tmp1.Contains(cameraValues[(int)cameraParams.FRAMERATE]) &&
-                    tmp2.Contains(cameraValues[(int)cameraParams.EXPOSURE]))
+                if (resolution.Contains(cameraValues[(int)cameraParams.RESOLUTION]) && frameRate.Contains(cameraValues[(int)cameraParams.FRAMERATE]) &&
+                    exposure.Contains(cameraValues[(int)cameraParams.EXPOSURE]))
                 {
                     cameraConfigured = true;
                     MessageBox.Show("The camera has been succesfully configured.", "Camera Configuration Success");
@@ -271,9 +271,9 @@ namespace AVS_Setup_Verify
                 httpDigest = new DigestAuthFixer("http://" + ipAddress, Properties.Settings.Default.CameraUser, Properties.Settings.Default.CameraPassword);
                 // The serial-number request serves as a connectivity and credential probe. An
                 // empty reply or one containing "ERROR" is treated as a failure.
-                string tmp = httpDigest.GrabResponse(getParamUrl + "Properties.System.SerialNumber");
+                string serialNumber = httpDigest.GrabResponse(getParamUrl + "Properties.System.SerialNumber");
                 
-                if (string.IsNullOrEmpty(tmp) || tmp.Contains("ERROR"))
+                if (string.IsNullOrEmpty(serialNumber) || serialNumber.Contains("ERROR"))
                 {
                     MessageBox.Show("Root account not properly setup or IP address is incorrect");
                     ipSaved = false;

@@ -121,7 +121,7 @@ namespace CyriZo
             this.buttonNetworkProperties.TabIndex = 17;
             this.buttonNetworkProperties.Text = "Network Properties";
             this.buttonNetworkProperties.UseVisualStyleBackColor = true;
-            this.buttonNetworkProperties.Click += new System.EventHandler(this.button1_Click);
+            this.buttonNetworkProperties.Click += new System.EventHandler(this.buttonNetworkProperties_Click);
             // 
             // labelName
             // 

@@ -46,7 +46,7 @@ namespace CyriZo
             return true;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonNetworkProperties_Click(object sender, EventArgs e)
         {
             Process process = new Process();
             process.StartInfo.FileName = "control.exe";

@@ -448,8 +448,8 @@ namespace SmartConsole
                 if (Directory.Exists("ALNORIO Update"))
                     if (File.Exists("ALNORIO Update\\ALNORIO_CE.exe"))
                     {
-                        string[] test1 = FileVersionInfo.GetVersionInfo("ALNORIO Update\\ALNORIO_CE.exe").FileVersion.Split('.');
-                        double vuf = Convert.ToDouble(test1[0] + "." + test1[1] + test1[2] + test1[3], System.Globalization.CultureInfo.InvariantCulture);
+                        string[] versionParts = FileVersionInfo.GetVersionInfo("ALNORIO Update\\ALNORIO_CE.exe").FileVersion.Split('.');
+                        double vuf = Convert.ToDouble(versionParts[0] + "." + versionParts[1] + versionParts[2] + versionParts[3], System.Globalization.CultureInfo.InvariantCulture);
                         // The non-short-circuit | evaluates both sides. Doit forces the dialog
                         // even when the update is not newer.
                         if (vuf > vd | Doit)

@@ -22,8 +22,8 @@ namespace SmartConsole
         public static bool RemoteConsoleConnectionOK = false;
         public string FileName;
 
-        public delegate void myeventhandler(object sender, EventArgs e, String Status);
-        public event myeventhandler myevents;
+        public delegate void FileNameEventHandler(object sender, EventArgs e, String Status);
+        public event FileNameEventHandler FileNameReceived;
 
         public ConsoleClient()
         {
@@ -105,7 +105,7 @@ namespace SmartConsole
                         {
                             S = streamReader.ReadLine();   // S is the file name
                         } while (S.Length == 0);
-                        myevents(this, EventArgs.Empty, S);
+                        FileNameReceived(this, EventArgs.Empty, S);
                         FileName = S;
                         fileq.Enqueue(S);
                         DebugWrite("File Field = " + FileName);

@@ -25,7 +25,7 @@ namespace SmartConsole
             // The controller connects back to port 1040 and reports the loaded file.
             consoleClient = new ConsoleClient();
             consoleClient.Receive.IsBackground = true;
-            consoleClient.myevents += consoleClient_myevents;
+            consoleClient.FileNameReceived += consoleClient_FileNameReceived;
         }
 
         public void Debugger(string message)
@@ -71,7 +71,7 @@ namespace SmartConsole
             }
         }
 
-        private void consoleClient_myevents(object sender, EventArgs e, string Status)
+        private void consoleClient_FileNameReceived(object sender, EventArgs e, string Status)
         {
             BeginInvoke(new Action(delegate { labelFile.Text = "File: " + Status; }));
         }

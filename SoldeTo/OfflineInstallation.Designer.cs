@@ -282,7 +282,7 @@ namespace SoldeTo
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
 			this.Name = "OfflineInstallation";
 			this.Text = "OfflineInstallation";
-			this.Paint += new System.Windows.Forms.PaintEventHandler(this.AppManager_Paint);
+			this.Paint += new System.Windows.Forms.PaintEventHandler(this.OfflineInstallation_Paint);
 			this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.form_MouseDown);
 			this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.form_MouseMove);
 			this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.form_MouseUp);

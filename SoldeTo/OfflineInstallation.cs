@@ -366,7 +366,7 @@ namespace SoldeTo
 			formMove = false;
 		}
 
-		private void AppManager_Paint(object sender, PaintEventArgs e)
+		private void OfflineInstallation_Paint(object sender, PaintEventArgs e)
 		{
 			// The form has no border style, so a one-pixel outline is drawn by hand; Width - 1 and
 			// Height - 1 keep it inside the client area.

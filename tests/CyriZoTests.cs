@@ -172,7 +172,7 @@ namespace Tests
         {
             string log = Path.Combine(Environment.GetEnvironmentVariable("STUB_LOG_DIR") ?? ".", "control.exe.log");
             File.Delete(log);
-            Click(Activated(StubIp(2)), "button1_Click");
+            Click(Activated(StubIp(2)), "buttonNetworkProperties_Click");
             Assert.True(WaitFor(() => File.Exists(log) && File.ReadAllText(log).Contains("/name Microsoft.NetworkAndSharingCenter")));
         }
     }
