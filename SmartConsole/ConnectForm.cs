@@ -489,12 +489,12 @@ namespace SmartConsole
             String log = " read RCM = ";
             try
             {
-                byte Temp = 0;
+                byte received = 0;
                 int State = 0;
                 while (true)
                 {
-                    Temp = FromRCM.ReadByte();
-                    switch (Temp)
+                    received = FromRCM.ReadByte();
+                    switch (received)
                     {
                         case SOH:
                             State = SOH;
@@ -508,11 +508,11 @@ namespace SmartConsole
                             break;
                     }
 
-                    log += Temp.ToString("0") + " ";
+                    log += received.ToString("0") + " ";
 
                     if ((State == EOT))
                     {
-                        RCMError = Temp;
+                        RCMError = received;
                     }
                     State++;
                 }
@@ -554,7 +554,7 @@ namespace SmartConsole
 
         private void RunRCM()
         {
-            byte Temp = 0;
+            byte received = 0;
             smartConsoleObject.Debugger("Started Smart Console Thread");
             try
             {
@@ -565,12 +565,12 @@ namespace SmartConsole
                 List<byte> theBuffer = new List<byte>();
                 while (true)
                 {
-                    Temp = FromRCM.ReadByte();
+                    received = FromRCM.ReadByte();
                     // If we're not currently reading a packet then we need to look
                     // for the start of header character to begin reading a new packet.
                     if (!readingPacket)
                     {
-                        if (Temp == SOH)
+                        if (received == SOH)
                         {
                             readingPacket = true;
                             index = 1;
@@ -581,11 +581,11 @@ namespace SmartConsole
                         // Read the command from the next byte
                         if (index == 1)
                         {
-                            theCommand = (char)Temp;
+                            theCommand = (char)received;
                         }
                         else
                         {
-                            switch (Temp)
+                            switch (received)
                             {
                                 case ETX:
                                     theBuffer.Clear();
@@ -620,7 +620,7 @@ namespace SmartConsole
                                 default:
                                     // Store the contents of the packet in the buffer to be 
                                     // used later during the processing phase.
-                                    theBuffer.Add(Temp);
+                                    theBuffer.Add(received);
                                     break;
                             }
                         }

@@ -162,14 +162,14 @@ namespace SoldeTo
                     appFolder = directory.Substring(directory.LastIndexOf("\\") + 1);
                     foundApp = false;
 
-                    string temp = directory + "\\" + app + ".exe";
+                    string exePath = directory + "\\" + app + ".exe";
 
                     //Tweak for the different AVS name
                     if ((app == "MVS") && (AussieMode))
                     {
-                        temp = directory + "\\AVS.exe";
+                        exePath = directory + "\\AVS.exe";
                     }
-                    if (File.Exists(temp))
+                    if (File.Exists(exePath))
                     {
                         //Tweak for the different AVS name
                         if ((app == "AVS") && (AussieMode))

@@ -155,9 +155,9 @@ namespace SoldeTo
         {
             Process setup = new Process();
             CustomPictureBox currentPb = (CustomPictureBox)sender;
-            string temp = Convert.ToString(currentPb.Tag);
+            string app = Convert.ToString(currentPb.Tag);
 
-            if (temp == "Utilities")
+            if (app == "Utilities")
             {
                 contextMenuStripUtilities.Show(Cursor.Position);
                 return;
@@ -166,26 +166,26 @@ namespace SoldeTo
             if (customTabControl1.SelectedIndex == 0)   //Installed Apps tab
             {
                 //Tweak for the different AVS name
-                if (temp == "MVS")
+                if (app == "MVS")
                 {
-                    temp = "AVS";
+                    app = "AVS";
                 }
 
                 if (e.Button == MouseButtons.Left)
                 {
-                    setup.StartInfo.FileName = "C:\\PRITATRA International\\" + temp + "\\" + temp + ".exe";
+                    setup.StartInfo.FileName = "C:\\PRITATRA International\\" + app + "\\" + app + ".exe";
                     setup.Start();
                     setup.Close();
                 }
                 else
                 {
                     contextMenuStrip1.Show(Cursor.Position);
-                    selectedApp = temp;
+                    selectedApp = app;
                 }
             }
             else  //Available Apps tab
             {
-                Boolean requiresAccessCode = checkIfAppRequiresAccessCode(temp);
+                Boolean requiresAccessCode = checkIfAppRequiresAccessCode(app);
 
                 if (appManager.IsDisposed)
                 {
@@ -197,7 +197,7 @@ namespace SoldeTo
                 {
                     appManager.appInstalled = false;
                     Cursor = Cursors.WaitCursor;
-                    DownloadAndInstallLatestApp(temp);
+                    DownloadAndInstallLatestApp(app);
                     Cursor = Cursors.Arrow;
                     appManager.appInstalled = true;
                 }
@@ -205,7 +205,7 @@ namespace SoldeTo
                 {
                     for (int i = 0; i < allApps.Length; i++)
                     {
-                        if (temp == allApps[i])
+                        if (app == allApps[i])
                         {
                             appManager.appComboBox.SelectedIndex = i;
                             break;

@@ -13,10 +13,10 @@ namespace SoldeTo
         private AppManager appManager;
         private bool viewOnly;
 
-        public FormAccessCodes(List<string> appNames, List<string> accessCodeLines, AppManager obj, bool view)
+        public FormAccessCodes(List<string> appNames, List<string> accessCodeLines, AppManager manager, bool view)
         {
             InitializeComponent();
-            appManager = obj;
+            appManager = manager;
             viewOnly = view;
 
             if (viewOnly)

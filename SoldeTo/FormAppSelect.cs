@@ -14,7 +14,7 @@ namespace SoldeTo
         public string appNameAndAccessCode = "";
         public List<string> fullAppName = new List<string>();
 
-        public FormAppSelect(ComboBox apps, string message, AppManager obj)
+        public FormAppSelect(ComboBox apps, string message, AppManager manager)
         {
             InitializeComponent();
             if (!string.IsNullOrEmpty(message))

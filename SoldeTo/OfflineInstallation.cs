@@ -23,11 +23,11 @@ namespace SoldeTo
 		private int xWindowPos;
 		private int yWindowPos;
 		 
-		public OfflineInstallation(AppManager obj)
+		public OfflineInstallation(AppManager manager)
 		{
 			InitializeComponent();
 
-			appManager = obj;
+			appManager = manager;
 
 			textBoxStep1.Text = "Install App Manager on the offline computer that the apps are going ot be installed on";
 			textBoxStep2.AppendText("After the App Manager is installed, browse to the following location on the computer:\n");
